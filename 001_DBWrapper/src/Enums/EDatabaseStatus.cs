@@ -1,0 +1,13 @@
+namespace DBWrapper.Enums
+{
+    public enum EDatabaseStatus
+    {
+        Unknown,
+        ONLINE,
+        OFFLINE,
+        RESTORING,
+        RECOVERING,
+        SUSPECT,
+        EMERGENCY
+    }
+}

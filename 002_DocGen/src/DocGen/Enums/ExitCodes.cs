@@ -1,0 +1,8 @@
+namespace DocGen.Enums
+{
+    public enum ExitCodes
+    {
+        Success = 0,
+        Error = 1,
+    }
+}

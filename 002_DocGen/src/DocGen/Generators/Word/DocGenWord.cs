@@ -1,0 +1,282 @@
+using DocumentFormat.OpenXml.Wordprocessing;
+using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace DocGen.Generators.Word
+{
+	internal partial class WordGenerator
+	{
+		public WordGenerator()
+		{
+		}
+
+		private static bool IsChecked1(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked2(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked3(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked4(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked5(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked6(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked7(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static bool IsChecked8(BaseTreeViewItem x)
+		{
+			return ((BaseItem)x).IsChecked;
+		}
+
+		private static string GetRootName(BaseTreeViewRoot x)
+		{
+			return ((BaseItem)x).Name;
+		}
+
+		private static int firstCounter;
+
+		private static int secondCounter;
+
+		private static List<WordImage> images = new List<WordImage>();
+
+		public static string GraphicDataUri = 儿.兡.DecryptStringUTF8(new byte[]
+		{
+			104,
+			116,
+			116,
+			112,
+			58,
+			47,
+			47,
+			115,
+			99,
+			104,
+			101,
+			109,
+			97,
+			115,
+			46,
+			111,
+			112,
+			101,
+			110,
+			120,
+			109,
+			108,
+			102,
+			111,
+			114,
+			109,
+			97,
+			116,
+			115,
+			46,
+			111,
+			114,
+			103,
+			47,
+			100,
+			114,
+			97,
+			119,
+			105,
+			110,
+			103,
+			109,
+			108,
+			47,
+			50,
+			48,
+			48,
+			54,
+			47,
+			112,
+			105,
+			99,
+			116,
+			117,
+			114,
+			101
+		});
+
+		private sealed class ImageEmbedMatcher
+		{
+			public ImageEmbedMatcher()
+			{
+			}
+
+			public bool Matches(WordImage x)
+			{
+				return x.Embed == Embed;
+			}
+
+			public string Embed;
+		}
+	}
+
+	public class WordImage
+	{
+		public WordImage() : this(null, string.Empty)
+		{
+		}
+
+		public WordImage(Bitmap Image, string Embed)
+		{
+			this.Image = Image;
+			this.Embed = Embed;
+		}
+
+		public Bitmap Image
+		{
+			get
+			{
+				return image;
+			}
+			set
+			{
+				image = value;
+			}
+		}
+
+		public string Embed
+		{
+			get
+			{
+				return embed;
+			}
+			set
+			{
+				embed = value;
+			}
+		}
+
+		private Bitmap image;
+
+		private string embed;
+	}
+
+	internal class FooterSettings
+	{
+		public 免 FooterText
+		{
+			get
+			{
+				return footerText;
+			}
+			set
+			{
+				footerText = value;
+			}
+		}
+
+		public string PrefixText
+		{
+			get
+			{
+				return prefixText;
+			}
+			set
+			{
+				prefixText = value;
+			}
+		}
+
+		public string BetweenText
+		{
+			get
+			{
+				return betweenText;
+			}
+			set
+			{
+				betweenText = value;
+			}
+		}
+
+		public JustificationValues PageNumberAlignment
+		{
+			get
+			{
+				return pageNumberAlignment;
+			}
+			set
+			{
+				pageNumberAlignment = value;
+			}
+		}
+
+		public bool ShowPageNumber
+		{
+			get
+			{
+				return showPageNumber;
+			}
+			set
+			{
+				showPageNumber = value;
+			}
+		}
+
+		public FooterSettings() : this(JustificationValues.Right)
+		{
+		}
+
+		public FooterSettings(免 footerText) : this(false, string.Empty, string.Empty, JustificationValues.Right, footerText)
+		{
+		}
+
+		public FooterSettings(JustificationValues pageNumberAligment) : this(string.Empty, string.Empty, pageNumberAligment)
+		{
+		}
+
+		public FooterSettings(string preffixTex, string betweenText) : this(preffixTex, betweenText, JustificationValues.Right)
+		{
+		}
+
+		public FooterSettings(string preffixTex, string betweenText, JustificationValues pageNumberAligment) : this(true, preffixTex, betweenText, pageNumberAligment, null)
+		{
+		}
+
+		public FooterSettings(bool showPageNumber, string preffixTex, string betweenText, JustificationValues pageNumberAligment, 免 footerText)
+		{
+			ShowPageNumber = showPageNumber;
+			PrefixText = preffixTex;
+			BetweenText = betweenText;
+			PageNumberAlignment = pageNumberAligment;
+			FooterText = footerText;
+		}
+
+		private 免 footerText;
+
+		private string prefixText;
+
+		private string betweenText;
+
+		private JustificationValues pageNumberAlignment;
+
+		private bool showPageNumber;
+	}
+}

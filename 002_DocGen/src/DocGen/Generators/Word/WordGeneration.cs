@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+
+using DBWrapper;
+using IsoftBaseLib;
+
+namespace DocGen.Generators.Word
+{
+    partial class 兊
+    {
+        private static string getBookmarkId()
+        {
+            募++;
+            return 募.ToString();
+        }
+        private static string getContentLinkId()
+        {
+            勠++;// as this is a content link create a link name
+            return string.Format( 儿.兡.DecryptStringUTF8("dniaddUIQlzPUu4="), 勠 );
+        }
+
+        private static void InsertTitlePage( List<OpenXmlElement> wordDocumentParts, SQLManager.SQLDocClasses.TreeViewObjects.RootItems.ServerRootItem serverRootItem,
+                    SQLManager.SQLDocClasses.TreeViewObjects.RootItems.CoverPageRootItem coverPage, SQLManager.DocGenClasses.DocGenParameterModel parameters)
+        {
+            wordDocumentParts.Add( createParagraph( coverPage.RootName, new ParagraphProperties(
+                getStyle( 儿.兡.DecryptStringUTF8("") ),
+                createJustification( JustificationValues.Left ),
+                createSpacing( 4000, 200 )
+                ) ) );
+
+            wordDocumentParts.Add( createParagraph( getDatabases( serverRootItem ), new ParagraphProperties(
+                getStyle( 儿.兡.DecryptStringUTF8("") ),
+                createJustification( 	JustificationValues.Left ),
+                createSpacing( 200, 200 )
+                ) ) );
+
+            // Only put in a project logo when one has been set
+            if( coverPage != null )
+            {
+                if( ( coverPage.ProjectLogo != null ) && ( coverPage.ProjectLogo != null ) )
+                {
+                    wordDocumentParts.Add( InsertAProjectLogo( coverPage ) );
+                }
+            }
+            wordDocumentParts.Add( createTitleTable( coverPage ) );
+
+            wordDocumentParts.Add( createBreak( BreakValues.Page ) );
+        }
+	    /// <summary>
+        /// Insert a project logo when the field has been set
+        /// </summary>
+        /// <param name="coverPage"></param>
+        /// <returns></returns>
+        private static OpenXmlElement InsertAProjectLogo( SQLManager.SQLDocClasses.TreeViewObjects.RootItems.CoverPageRootItem coverPage )
+        {
+            const int imageWidth = 240;     // This is our desired width for the page
+            OpenXmlElement returnElement;
+
+            returnElement = new Paragraph( new DocumentFormat.OpenXml.OpenXmlElement[] 
+            { new Run( new OpenXmlElement[] {
+                GetImage2( imageWidth, 儿.兡.DecryptStringUTF8("") ) } ) } );
+
+            return returnElement;
+        }
+
+
+
+
+    }
+}

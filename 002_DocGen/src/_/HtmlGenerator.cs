@@ -1,0 +1,76 @@
+namespace 儽
+{
+    using System.IO;
+    using System.Drawing;
+    using SQLManager.DocGenClasses;
+    using SQLManager;
+    using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
+    using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
+    using SQLManager.DocGenClasses.DocGenComponents;
+    using SQLManager.SQLDocClasses;
+    using DBTypes;
+    using System.Drawing.Imaging;
+    
+    class HtmlGenerator
+    {
+        
+        private ServerRootItem serverRootItem;
+        
+        private CoverPageRootItem coverPage;
+        
+        private DocGenParameterModel parameters;
+		
+		private string outputFolder;
+		
+		
+		
+		public HtmlGenerator(ServerRootItem _serverRootItem, CoverPageRootItem _coverPage, DocGenParameterModel _parameters, string _outputFolder)
+        {
+            this.serverRootItem = _serverRootItem;
+            this.coverPage = _coverPage;
+            this.outputFolder = _outputFolder;
+		}
+		
+		
+		private void exportImages()
+        {
+            string root = Path.Combine(this.outputFolder, 儿.兡.DecryptStringUTF8("M4YqRqBKVg=="));
+
+            if (Directory.Exists(root) == false)
+                Directory.CreateDirectory(root);
+
+			Bitmap bmp;
+			bmp = BasicImages.Minus; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("HG5h8kcK3aY/8g==")), System.Drawing.Imaging.ImageFormat.Gif);
+			bmp = BasicImages.Plus; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("sn0wvFUwmei3")), System.Drawing.Imaging.ImageFormat.Gif);
+			bmp = BasicImages.Home; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("g4e8L4XIkhuv")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Server; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("ZmgTDvqULgx1asY=")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Folder; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("eoMpL5EbM7uWoQU=")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Empty; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("mmKLRqqc4Pjt5Q==")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Database; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("s3OmTlM9VIEjwA5fCw==")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Table; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("OWf8sg6GquYz7w==")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.SP; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("oVjxEwxjew==")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Function; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("FbUI8GU9oA9yBLnGWg==")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.View; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("c2USUYtcUP0l")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Default; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("DadUSiG6meuoFbKe")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Role; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("FJ9nJZSWLrM/")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.Schema; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("v5jssbovY058fQ0=")), System.Drawing.Imaging.ImageFormat.Png);
+			bmp = BasicImages.User; bmp.Save(Path.Combine(root, 儿.兡.DecryptStringUTF8("tmKRIzxozTrG")), System.Drawing.Imaging.ImageFormat.Png);
+		}
+		
+		private void writeMainFrame(ServerRootItem serverItem)
+        {
+            string str2 = "" + "<head>" + "<title>" + this.coverPage.RootName + "</title>" + 儿.兡.DecryptStringUTF8("fMeuSb7umx+Lt9769kUExwST+QyZxiNcIQ==") + 儿.兡.DecryptStringUTF8("+bFbErGZvBIn/NAvhnFHK03Mu95KafVvIWIkL7Rjorlo5W7eQ08/6opyxrl+seBH68MYRO9zSYHMbNx9w2psKDuLaqwd7oHx/EI4") + 儿.兡.DecryptStringUTF8("") + 儿.兡.DecryptStringUTF8("") + 儿.兡.DecryptStringUTF8("");
+            File.WriteAllText(Path.Combine(this.outputFolder, 儿.兡.DecryptStringUTF8("04oWasGHarNHDQ==")), str2);
+        }
+        
+        private void writeNodes(ServerRootItem serverItem)
+        {
+            string str = "" + 儿.兡.DecryptStringUTF8("gL3STWkrCQ==") + 儿.兡.DecryptStringUTF8("ey7IyQ8Y8w==") + 儿.兡.DecryptStringUTF8("ig+ZuG7Ytg==") + 儿.兡.DecryptStringUTF8("pMkUz4CQwW2Hbg2Hr46SKWE=") + 儿.兡.DecryptStringUTF8("J6BetxKndw==") + 儿.兡.DecryptStringUTF8("+7JbrnqTyhPn//FSnnJnPcqyTTL95vFJo9+QbCy0npmp542H80FGokkw5ksP1F1Cgg==") + 儿.兡.DecryptStringUTF8("B9Flug==") + 儿.兡.DecryptStringUTF8("e7h5/jKofA==") + 儿.兡.DecryptStringUTF8("NZFji37RgzlatAENv7UlIw==") + 儿.兡.DecryptStringUTF8("BcwUFkLUww==") + 儿.兡.DecryptStringUTF8("3L0z5mbs4w==") + 儿.兡.DecryptStringUTF8("c+nGJ1/zeRE=") + 儿.兡.DecryptStringUTF8("0Zavc4Ts4w==") + 儿.兡.DecryptStringUTF8("6dIVqtkLQA==") + 儿.兡.DecryptStringUTF8("Hg+0eiA=") + 儿.兡.DecryptStringUTF8("R6xinSJffQ==") + 儿.兡.DecryptStringUTF8("1sZfdPCy/Q==") + 儿.兡.DecryptStringUTF8("JMAYv12NPVAUwg==") + 儿.兡.DecryptStringUTF8("MmPHAqbqKw==") + 儿.兡.DecryptStringUTF8("") + 儿.兡.DecryptStringUTF8("vEcC8A==") + 儿.兡.DecryptStringUTF8("EueIVavo+CeuIPZp") + 儿.兡.DecryptStringUTF8("irnmMsgzLQ==") + 儿.兡.DecryptStringUTF8("grkIvJDITHYOAPhaNk752B08/A==") + 兞.GetTreeRowItem(兞.NodeIndex, this.coverPage.RootName, 儿.兡.DecryptStringUTF8("AoWBYHT7my5G"), 儿.兡.DecryptStringUTF8("OmZomKDyxjU06JY="), true) + 兞.PointsSectionStart();
+            兞.NodeIndex++;
+            儼.兘 generator = new 儼.兘(serverItem, this.outputFolder);
+            str = str + generator.GenerateNode() + 兞.PointsSectionFinish() + 儿.兡.DecryptStringUTF8("p9syGYGRjINSiOA=");
+            str = str + 儿.兡.DecryptStringUTF8("Eb9WIOspUx/H") + 儿.兡.DecryptStringUTF8("nspJP0kJ7g==") + 儿.兡.DecryptStringUTF8("krlxye9ZX70=");
+            File.WriteAllText(Path.Combine(this.outputFolder, 儿.兡.DecryptStringUTF8("UY1WMuEiYSPYWO4=")), str);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace DBTypes.Enums
+{
+    public enum EGrowthUnit
+    {
+        /// <summary>
+        /// Unknown is zero; MB and Percent give the growth amount's unit.
+        /// </summary>
+        Unknown,
+        MB,
+        Percent
+    }
+}

@@ -1,0 +1,13 @@
+namespace DBTypes.Enums
+{
+    public enum ETriggerAction
+    {
+        /// <summary>
+        /// Unknown is zero, the default for unset fields.
+        /// </summary>
+        Unknown,
+        Insert,
+        Update,
+        Delete
+    }
+}

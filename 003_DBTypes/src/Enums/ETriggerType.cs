@@ -1,0 +1,12 @@
+namespace DBTypes.Enums
+{
+    public enum ETriggerType
+    {
+        /// <summary>
+        /// Unknown is zero, the default for unset fields.
+        /// </summary>
+        Unknown,
+        After,
+        InsteadOf
+    }
+}

@@ -1,0 +1,66 @@
+namespace SQLDoc.Controls.Style
+{
+	using System;
+	using System.ComponentModel;
+	using Helper;
+
+	using SQLDoc.Interfaces;
+	using System.Windows;
+	using System.Windows.Controls;
+	using System.Windows.Media.Animation;
+	using SQLManager.Styles;
+	using System.Data.Common;
+	using Validations;
+	using System.Linq.Expressions;
+	/// <summary>
+	/// 节点样式控件
+	/// </summary>
+	public partial class TreeElementInputControl : UserControl, INotifyPropertyChanged, IStyleInputControl
+	{
+
+		#region INotifyPropertyChanged 成员
+
+		// 属性改变通知事件
+		[field: NonSerialized]
+		public event PropertyChangedEventHandler PropertyChanged;
+		protected void OnPropertyChanged<T>(Expression<Func<T>> action)
+		{
+			var propertyName = GetPropertyName<T>(action);
+			OnPropertyChanged(propertyName); 
+		}
+		private static string GetPropertyName<T>(Expression<Func<T>> action)
+		{
+			var expression = (MemberExpression)action.Body;
+			string propertyName = expression.Member.Name;
+			return propertyName;
+		}
+		private void OnPropertyChanged(String propertyName)
+		{
+			if (PropertyChanged != null) PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		#endregion
+
+
+		public TreeElementInputControl()
+		{
+			this.InitializeComponent();
+		}
+
+		public bool LoadData(DocumentStyle style)
+		{
+			fontInputControl.SelectedFont = style.NodeFont;
+			fontInputControl.Text = "节点字体";
+			colorInputControl.SelectedColor = style.NodeColor;
+			colorInputControl.Text = "节点颜色";
+			return true;
+		}
+
+		public bool SaveData(DocumentStyle style)
+		{
+			style.NodeFont = fontInputControl.SelectedFont;
+			style.NodeColor = colorInputControl.SelectedColor;
+			return true;
+		}
+	}
+}

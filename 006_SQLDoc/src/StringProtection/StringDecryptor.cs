@@ -1,0 +1,66 @@
+using System;
+using System.Text;
+
+namespace StringProtection
+{
+	internal class StringDecryptor
+	{
+		internal static string DecryptString(string str)
+		{
+			try
+			{
+				uint num = 591983395u;
+				uint num2 = 1916441025u;
+				byte[] array = System.Convert.FromBase64String(str);
+				byte[] array2 = new byte[array.Length - 1];
+				byte b = array[0];
+				for (int i = 0; i < array2.Length; i++)
+				{
+					array2[i] = array[i + 1];
+					num = (num * 4343255u + (uint)b + 5235457u) % 4294967294u;
+					num2 = (num2 * 5354354u + (uint)b + 22646641u) % 4294967294u;
+					array2[i] = (byte)((uint)array2[i] - num2);
+					array2[i] = (byte)((uint)array2[i] ^ num);
+					b = array2[i];
+				}
+				return System.Text.Encoding.Unicode.GetString(array2);
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		internal static string DecryptStringUTF8(string str)
+		{
+			try
+			{
+				uint num = 591983395u;
+				uint num2 = 1916441025u;
+				byte[] array = System.Convert.FromBase64String(str);
+				byte[] array2 = new byte[array.Length - 1];
+				byte b = array[0];
+				for (int i = 0; i < array2.Length; i++)
+				{
+					array2[i] = array[i + 1];
+					num = (num * 4343255u + (uint)b + 5235457u) % 4294967294u;
+					num2 = (num2 * 5354354u + (uint)b + 22646641u) % 4294967294u;
+					array2[i] = (byte)((uint)array2[i] - num2);
+					array2[i] = (byte)((uint)array2[i] ^ num);
+					b = array2[i];
+				}
+				return System.Text.Encoding.UTF8.GetString(array2);
+			}
+			catch
+			{
+			}
+			return null;
+		}
+		internal static string DecryptStringFast(string str)
+		{
+			if ((str == null) || (str.Length == 0)) return str;
+			char[] array = str.ToCharArray();
+			for (int i = 0; i < array.Length; i++) array[i] = (char)(array[i] - (5725 + i));
+			return new string(array);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace SQLManager.Classes
+{
+    [System.Serializable]
+    public class ProjectFile
+    {
+        public ProjectFile() => Items = new List<ProjectItem>();
+
+        private List<Classes.ProjectItem> items;
+        public List<ProjectItem> Items { get { return items; } set { items = value; } }
+    }
+}

@@ -1,0 +1,8 @@
+namespace SQLManager.Enums {
+    /// <summary>
+    /// Supported server types; MSSQL is the only value.
+    /// </summary>
+    public enum EServerType {
+        MSSQL,
+    }
+}

@@ -1,0 +1,11 @@
+namespace SQLManager.Enums {
+    /// <summary>
+    /// Kinds of key the licence check can report.
+    /// </summary>
+    public enum eLicenseInfo {
+        NoKey,
+        SoftKey,
+        HaspKey,
+        SoftKeyExpired,
+    }
+}

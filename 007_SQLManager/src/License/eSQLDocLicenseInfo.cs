@@ -1,0 +1,11 @@
+namespace SQLManager.License {
+    /// <summary>
+    /// Licence levels for this product.
+    /// </summary>
+    public enum eSQLDocLicenseInfo {
+        NoKey,
+        TrialKey,
+        TrialKeyExpired,
+        Basic,
+    }
+}

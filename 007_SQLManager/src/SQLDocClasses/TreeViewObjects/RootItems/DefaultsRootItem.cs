@@ -1,0 +1,77 @@
+using SQLManager.SQLDocClasses.Objects;
+using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
+using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
+	[Serializable]
+	public class DefaultsRootItem : BaseTreeViewRoot {
+		#region Fields
+		private List<DefaultItem> xmlItems;
+		private SelectableObject includeProperties;
+		#endregion Fields
+
+		#region Statics
+		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties);
+		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Defaults);
+		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties);
+		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Description_2);
+		#endregion Statics
+
+		#region Properties
+		public List<DefaultItem> XmlItems {
+			get => xmlItems;
+			set => xmlItems = value;
+		}
+
+		public SelectableObject IncludeProperties {
+			get => includeProperties;
+			set => includeProperties = value;
+		}
+		#endregion Properties
+
+		#region Overrides
+		public override List<SelectableObject> Includes => [IncludeDescription, IncludeSQLScript, IncludeProperties];
+		#endregion Overrides
+
+		#region Constructors
+		public DefaultsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Defaults)) {
+			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties), val: true);
+
+			Items = [];
+
+			HandlePropertyChanged();
+		}
+		#endregion Constructors
+
+		#region Methods
+		internal void BeforeSerialize() => XmlItems = [.. Items.Cast<DefaultItem>()];
+
+		internal void AfterDeserialize() => Items = [.. XmlItems];
+
+		private void UnHandlePropertyChanged() => PropertyChanged -= new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
+		private void HandlePropertyChanged() => PropertyChanged += new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
+
+		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
+			if (e.PropertyName == CAPTION__成published_by___存IsChecked) {
+				UnHandlePropertyChanged();
+
+				if (Items != null)
+					IsChecked = Items.Find(x => x.IsChecked) is not null;
+
+				HandlePropertyChanged();
+			}
+		}
+
+		public override void InitIncludes() {
+			IncludeDescription.PropertyChanged += IncludeDescription_PropertyChanged;
+			IncludeSQLScript.PropertyChanged += IncludeSQLScript_PropertyChanged;
+			IncludeProperties.PropertyChanged += IncludeProperties_PropertyChanged;
+		}
+		#endregion Methods
+	}
+}

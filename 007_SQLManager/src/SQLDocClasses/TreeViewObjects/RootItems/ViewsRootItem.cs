@@ -1,0 +1,98 @@
+using SQLManager.SQLDocClasses.Objects;
+using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
+using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
+
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
+	[Serializable]
+	public class ViewsRootItem : BaseTreeViewRoot {
+		#region Fields
+		private List<ViewItem> xmlItems;
+		private SelectableObject includeColumns;
+		private SelectableObject includeIndexes;
+		private SelectableObject includeTriggers;
+		private SelectableObject includeProperties;
+		#endregion Fields
+
+		#region Statics
+		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Views);
+		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Description_3);
+		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Views);
+		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Views);
+		#endregion Statics
+
+		#region Properties
+		public List<ViewItem> XmlItems {
+			get => xmlItems;
+			set => xmlItems = value;
+		}
+
+		public SelectableObject IncludeColumns {
+			get => includeColumns;
+			set => includeColumns = value;
+		}
+		public SelectableObject IncludeIndexes {
+			get => includeIndexes;
+			set => includeIndexes = value;
+		}
+		public SelectableObject IncludeTriggers {
+			get => includeTriggers;
+			set => includeTriggers = value;
+		}
+		public SelectableObject IncludeProperties {
+			get => includeProperties;
+			set => includeProperties = value;
+		}
+		#endregion Properties
+
+		#region Overrides
+		public override List<SelectableObject> Includes => [IncludeDescription, IncludeColumns, IncludeIndexes, IncludeTriggers, IncludeSQLScript, IncludeProperties];
+		#endregion Overrides
+
+		#region Constructors
+		public ViewsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Views_2)) {
+			IncludeColumns = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Columns), val: true);
+			IncludeIndexes = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Indexes), val: true);
+			IncludeTriggers = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Triggers), val: true);
+			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Properties), val: true);
+
+			Items = [];
+
+			HandlePropertyChanged();
+		}
+		#endregion Constructors
+
+		#region Methods
+		internal void BeforeSerialize() => XmlItems = [.. Items.Cast<ViewItem>()];
+
+		internal void AfterDeserialize() => Items = [.. XmlItems];
+
+		private void UnHandlePropertyChanged() => PropertyChanged -= new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
+		private void HandlePropertyChanged() => PropertyChanged += new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
+
+		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
+			if (e.PropertyName == CAPTION__存IsChecked) {
+				UnHandlePropertyChanged();
+
+				if (Items != null)
+					IsChecked = Items.Find(x => x.IsChecked) is not null;
+
+				HandlePropertyChanged();
+			}
+		}
+
+		public override void InitIncludes() {
+			IncludeDescription.PropertyChanged += IncludeDescription_PropertyChanged;
+			IncludeProperties.PropertyChanged += IncludeProperties_PropertyChanged;
+			IncludeColumns.PropertyChanged += IncludeColumns_PropertyChanged;
+			IncludeIndexes.PropertyChanged += IncludeIndexes_PropertyChanged;
+			IncludeTriggers.PropertyChanged += IncludeTriggers_PropertyChanged;
+			IncludeSQLScript.PropertyChanged += IncludeSQLScript_PropertyChanged;
+		}
+		#endregion Methods
+	}
+}

@@ -1,0 +1,68 @@
+using System;
+
+using Language;
+using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
+
+
+namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
+{
+    [Serializable()]
+    public class UserItem : BaseTreeViewItem
+    {
+        #region ================  CONSTRUCTORS  ================
+
+        public UserItem()
+            : this(0, string.Empty, string.Empty, string.Empty, string.Empty)
+        {
+
+        }
+
+        public UserItem(int Id, string Schema, string Name, string SQLScript, string Description)
+            : base(Id, Schema, Name, SQLScript, Description, false)
+        {
+
+        }
+
+        #endregion
+
+
+
+        #region ================  PROPERTIES  ================
+
+        public string ExpanderPropertiesName
+        {
+            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w=="), decryption.Decryption.DecryptStringUTF8("v1Tpe9lO4pKL0UxMyJpSBw==")); }
+        }
+
+        public string ExpanderSQLScript
+        {
+            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+        }
+
+        /// <summary>
+        /// Returns the name of the ColumnName in the detail page.
+        /// </summary>
+        public string ColumnHeaderName
+        {
+            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("sGvdyOY/arJM"), decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
+        }
+
+        /// <summary>
+        /// Returns the name of the ColumnValue in the detail page.
+        /// </summary>
+        public string ColumnHeaderValue
+        {
+            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), decryption.Decryption.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
+        }
+
+        /// <summary>
+        /// Returns the name of the ColumnIsChecked in the detail page.
+        /// </summary>
+        public string ColumnHeaderIsChecked
+        {
+            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+        }
+
+        #endregion
+    }
+}
