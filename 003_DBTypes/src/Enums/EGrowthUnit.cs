@@ -7,6 +7,7 @@ namespace DBTypes.Enums
         /// </summary>
         Unknown,
         MB,
-        Percent
+        Percent,
+        Gigabyte
     }
 }

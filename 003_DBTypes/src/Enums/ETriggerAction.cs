@@ -6,8 +6,10 @@ namespace DBTypes.Enums
         /// Unknown is zero, the default for unset fields.
         /// </summary>
         Unknown,
-        Insert,
-        Update,
-        Delete
+        NONE = Unknown,
+        None = Unknown,
+        INSERT,
+        UPDATE,
+        DELETE
     }
 }

@@ -6,7 +6,8 @@ namespace DBTypes.Enums
         /// Unknown is zero, the default for unset fields.
         /// </summary>
         Unknown,
-        After,
-        InsteadOf
+        NONE = Unknown,
+        AFTER,
+        INSTEAD
     }
 }
