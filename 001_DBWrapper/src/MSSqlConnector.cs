@@ -9,7 +9,7 @@ using IDE_Base;
 
 namespace DBWrapper
 {
-    public class MSSqlConnector : DBConnector
+    public partial class MSSqlConnector : DBConnector
     {
         private string server = string.Empty;
         private string user = string.Empty;
@@ -18,7 +18,7 @@ namespace DBWrapper
 
         #region Parser instance
 
-        private MSSQLDatabaseQuery databaseQueryParser = new MSSQLDatabaseQuery();
+        private MSSQLParserQuery databaseQueryParser = new MSSQLParserQuery();
         private MSSQLDatabaseParser databaseParser = new MSSQLDatabaseParser2000();
         private MSSQLSecurityParser securityParser = new MSSQLSecurityParser();
         private MSSQLCacheParser databaseGetCache = new MSSQLCacheParser2000();

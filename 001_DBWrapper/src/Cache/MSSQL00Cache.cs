@@ -653,7 +653,7 @@ namespace DBWrapper.Cache
         }
     }
     
-    internal class CacheForeignKeys
+    public class MSSQLForeignKeyConstraintCacheItem
     {
         private int _id;
         private int _parentTableId;
@@ -720,11 +720,11 @@ namespace DBWrapper.Cache
             }
         }
         
-        public CacheForeignKeys() : this(0, 0, 0, 0, 0)
+        public MSSQLForeignKeyConstraintCacheItem() : this(0, 0, 0, 0, 0)
         {
         }
         
-        public CacheForeignKeys(int _id, int _parentTableId, int _referenceTableId, int _parentColumnId, int _referenceColumnId)
+        public MSSQLForeignKeyConstraintCacheItem(int _id, int _parentTableId, int _referenceTableId, int _parentColumnId, int _referenceColumnId)
         {
             this.Id = _id;
             this.ParentTableId = _parentTableId;

@@ -7,6 +7,8 @@ namespace DBTypes.Enums
         /// </summary>
         Database = 0,
         Table = 3,
-        Column = 4
+        Column = 4,
+        Parameter = 5,
+        Index = 6
     }
 }

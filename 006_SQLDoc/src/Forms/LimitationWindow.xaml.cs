@@ -119,17 +119,17 @@ namespace SQLDoc.Forms
         public string TablesLimitText { get { return string.Format(StringDecryptor.DecryptStringUTF8("hPyl10MUhX5vPt7O7CStChvyMyA4WwAxSoXwNQ2D"), TablesLimit); } }
         public string ProgrammabilityLimitText { get { return string.Format(StringDecryptor.DecryptStringUTF8("I4NCu9NKMOSzPXBqglWDelIEqNMCZ1caUrDJ7Lz2"), ProgrammabilityLimit); } }
         public string DemoLimitText { get { return StringDecryptor.DecryptStringUTF8("X530HMjNL0YSsF6oilJ93NuWgD2cwKQdtcnVRM52rJFSwS1T5gp0SN7uXyJoBfRVcQgBPlYge0Gm99ONwH17fYoJI8Lf4SsFT6GuF2NwALa32QBlyE0aG0mr0X3TtUbEn+5y6GUzGb6QnieLZSwRG76f47bGMW0L7dIu7I6pGxc="); } }
-        public string LimitationWindowTitleText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string LimitationWindowTitleText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("w+gYCKocvTmLmyiJmv9ypWwa1k6LASHzR0zUURNj"),
             StringDecryptor.DecryptStringUTF8("KU8cjlvuknTGBdTG8KyI")); } }
-        public string LimitationText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string LimitationText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("CNfrpy7WhOF3WMKEot0tLg=="),
             StringDecryptor.DecryptStringUTF8("6OYFBB9RmNMCQUzDamt3VUYCF9MGXoLGvpl2rlU3")); } }
-        public string ButtonGetTrialText { get { return string.Format(StringDecryptor.DecryptStringUTF8("gw6R+tT2BYPJ94i7mza3lP09qaFlwvhczk/YClk9hLY="), SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string ButtonGetTrialText { get { return string.Format(StringDecryptor.DecryptStringUTF8("gw6R+tT2BYPJ94i7mza3lP09qaFlwvhczk/YClk9hLY="), global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("JSiD5kYh25cSY9UAIdM6Ng=="),
             StringDecryptor.DecryptStringUTF8("NQ6WKFZai8axovAu3osE6cTFH1T5/kD8KOmNaF2tkg==")));
         } }
-        public string ButtonOKText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string ButtonOKText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("d3lyIOY+jGtYx4wsag=="),
             StringDecryptor.DecryptStringUTF8("6adErPzbMHllWZ8G3ZJ3qJoZ")); } }
         #endregion

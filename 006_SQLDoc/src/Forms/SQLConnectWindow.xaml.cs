@@ -141,34 +141,34 @@ namespace SQLDoc.Forms
             pbPassword.Password = savedSQLInstance.Password;
         }
         #region TextControl
-        public string SQLConnectWindowTitleText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string SQLConnectWindowTitleText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("1x4LC4hjBgoFWzo1YIOX8WvAw4cbFhFQRMETQEp0"),
             StringDecryptor.DecryptStringUTF8("MXkLkZs2MwUqlndfjtMV")); } }
-        public string ServerText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string ServerText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("Vn4miIOylH6r55YE6SW/rQ=="),
             StringDecryptor.DecryptStringUTF8("z4l9GrMCpt+wV3Mq1BfT")); } }
-        public string RefreshText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string RefreshText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("w6FW9qCelQIIpggK"),
             StringDecryptor.DecryptStringUTF8("fI2FGT5bydEtGP8FGRn9")); } }
-        public string WindowsAuthenticationText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string WindowsAuthenticationText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("nyI+eQzzuVq0zSr8YIRtPF65XzUhBhoIc5Cyt69pkQdQxeQPUEDw/417qg7GUMii"),
             StringDecryptor.DecryptStringUTF8("kGOIIiMwSv7GPmsu2+M6Bq9Npi6sDI+tR+tSHOsY5gs=")); } }
-        public string SQLAuthenticationText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string SQLAuthenticationText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("lj7PIgXCLx0HMFA6dqJQ85nb6adOuc2EEQKySmqZ"),
             StringDecryptor.DecryptStringUTF8("8Pgn0nia0O2pG2sWrENgGTQ5kXHqPWNexx/g")); } }
-        public string UserNameText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string UserNameText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("NCokenMbIEDCYrSokAorVw=="),
             StringDecryptor.DecryptStringUTF8("EK35leKHVW3BbJM5BQUp")); } }
-        public string PasswordText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string PasswordText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("SeTXiX9OodJUR29wpkcghw=="),
             StringDecryptor.DecryptStringUTF8("QsrqhdL0oj7/SfxMVOBY")); } }
-        public string SavePasswordText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string SavePasswordText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("0EiKXdx2g6wYXCKlQptqjuC5K2e098k2V0+xII/RrgBmaDTvL2eQnM9QEqG2/MKp"),
             StringDecryptor.DecryptStringUTF8("zHk94wY8UL8thvHs3U5UVsx8J9E5aO867iZ4l8ROZdo=")); } }
-        public string ButtonConnectText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string ButtonConnectText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("FEz427L3aHX9VF+Hu8f1sg=="),
             StringDecryptor.DecryptStringUTF8("JU+4wlcy9ihyATAC9DBs")); } }
-        public string ButtonCancelText { get { return SQLDoc.Language.LanguageManager.GetLanguageVariableValue(
+        public string ButtonCancelText { get { return global::Language.LanguageManager.GetLanguageVariableValue(
             StringDecryptor.DecryptStringUTF8("h5kiUPZO/IcWmfQpyqbgdow="),
             StringDecryptor.DecryptStringUTF8("gI3pBTIXZd2RHKPJ9bUZ")); } }
         #endregion
@@ -299,6 +299,7 @@ namespace SQLDoc.Forms
                 return connectCommand
                     ?? (connectCommand = new RelayCommand(() =>
                     {
+                        SaveState();
                         DialogResult = true;
                     }, () =>
                     {

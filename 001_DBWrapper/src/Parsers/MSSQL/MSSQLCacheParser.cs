@@ -26,5 +26,13 @@ namespace DBWrapper.Parsers.MSSQL
         internal abstract String GetEasyIndexsesScript { get; }
 
         internal abstract List<MSSQLFileGroupCacheItem> LoadFileGroups(SqlConnection connection);
+
+        /// <summary>
+        /// Reads file groups from a script whose columns are: group id, is default, is read only, name
+        /// </summary>
+        internal static List<MSSQLFileGroupCacheItem> ReadFileGroups(SqlConnection connection, String script)
+        {
+            return MSSQLParserHelper.ReadList(connection, script, r => new MSSQLFileGroupCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToInt(r[1]) == 1, MSSQLParserHelper.ToInt(r[2]) == 1, MSSQLParserHelper.ToText(r[3])));
+        }
     }
 }

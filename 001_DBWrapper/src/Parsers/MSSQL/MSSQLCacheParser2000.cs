@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using DBWrapper.Cache;
+
 namespace DBWrapper.Parsers.MSSQL
 {
     public class MSSQLCacheParser2000 : MSSQLCacheParser
@@ -76,6 +80,11 @@ namespace DBWrapper.Parsers.MSSQL
         
         public MSSQLCacheParser2000()
         {
+        }
+
+        internal override List<MSSQLFileGroupCacheItem> LoadFileGroups(SqlConnection connection)
+        {
+            return ReadFileGroups(connection, "SELECT groupid, CASE WHEN status & 16 <> 0 THEN 1 ELSE 0 END, CASE WHEN status & 8 <> 0 THEN 1 ELSE 0 END, groupname FROM sysfilegroups");
         }
     }
 }

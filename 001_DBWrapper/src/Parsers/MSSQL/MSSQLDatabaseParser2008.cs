@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using DBWrapper.Classes;
 using Utility;
 
 namespace DBWrapper.Parsers.MSSQL
@@ -89,5 +92,20 @@ namespace DBWrapper.Parsers.MSSQL
             }
         }
         #endregion
+
+        internal override string DatabaseGetDescription(SqlConnection connection)
+        {
+            return ReadScalarText(connection, "SELECT CAST(value AS nvarchar(max)) FROM sys.extended_properties WHERE class = 0 AND name = N'MS_Description'");
+        }
+
+        internal override List<FileGroupInfo> DatabaseGetGroups(SqlConnection connection)
+        {
+            return ReadGroups(connection, "SELECT data_space_id, name, is_read_only, is_default FROM sys.filegroups");
+        }
+
+        internal override List<DatabaseFileInfo> DatabaseGetFiles(SqlConnection connection)
+        {
+            return ReadFiles(connection, "SELECT name, physical_name, data_space_id, CASE WHEN type = 1 THEN 1 ELSE 0 END, size, max_size, growth, is_percent_growth FROM sys.database_files");
+        }
     }
 }
