@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace SQLManager.Classes
 {
     [System.Serializable]
-    public class ProjectFile
+    public partial class ProjectFile
     {
         public ProjectFile() => Items = new List<ProjectItem>();
 

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using SQLManager.SQLDocClasses.Objects;
 
 namespace SQLManager.DocGenClasses {
     /// <summary>

@@ -31,11 +31,11 @@ namespace SQLManager.SQLDocClasses.Objects
         /// Initializes a new instance of the <see cref="SelectableObject"/> class.
         /// </summary>
         /// <param name="name">The name.</param>
-        /// <param name="isChecked">if set to <c>true</c> [is checked].</param>
-        public SelectableObject(string name, bool isChecked)
+        /// <param name="val">if set to <c>true</c> [is checked].</param>
+        public SelectableObject(string name, bool val)
         {
             this.Name = name;
-            this.IsChecked = isChecked;
+            this.IsChecked = val;
         }
         /// <summary>
         /// The name

@@ -125,7 +125,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
         #region Constructors
 
         // Default constructor with default values
-        public TriggerItem() : this(0, string.Empty, false, false, ETriggerAction.None, ETriggerType.ALTER, string.Empty) { }
+        public TriggerItem() : this(0, string.Empty, false, false, ETriggerAction.None, ETriggerType.AFTER, string.Empty) { }
 
         // Overloaded constructor to initialize all properties
         public TriggerItem(int id, string name, bool ansiNullsON, bool quotedIdentifierON, ETriggerAction action, ETriggerType type, string description)

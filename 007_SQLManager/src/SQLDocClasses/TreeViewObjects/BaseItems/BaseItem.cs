@@ -1,4 +1,5 @@
 using System;
+using SQLManager.SQLDocClasses.Objects;
 
 namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
 {

@@ -7,7 +7,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
     public class BaseTreeViewItem : BaseItem
     {
         public BaseTreeViewItem() : this(0, string.Empty, string.Empty, string.Empty, string.Empty, false) { }
-        public BaseTreeViewItem(int Id, string Schema, string Name, string Description, string SQLScript, bool IsChecked) : base(Name, IsChecked)
+        public BaseTreeViewItem(int Id, string Schema, string Name, string SQLScript, string Description, bool IsChecked) : base(Name, IsChecked)
         {
             this.Id = Id;
             this.Schema = Schema;

@@ -79,7 +79,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
                     return;
                 }
 
-                ProjectLogo = LoadImage(value);
+                ProjectLogo = ConvertBitmapToBitmapImage(value);
             }
         }
 

@@ -56,6 +56,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		private void UnHandlePropertyChanged() => PropertyChanged -= new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
 		private void HandlePropertyChanged() => PropertyChanged += new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
 
+		protected override PropertyChangedEventHandler ItemHandler => Item_PropertyChanged;
+
 		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
 			if (e.PropertyName == CAPTION__成published_by___存IsChecked) {
 				UnHandlePropertyChanged();

@@ -96,6 +96,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
             this.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.BaseTreeViewRoot_PropertyChanged);
         }
 
+        protected override System.ComponentModel.PropertyChangedEventHandler ItemHandler => this.Item_PropertyChanged;
+
         private void Item_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             if (e.PropertyName == Resources.ModelExpandersStrings.IS_CHECKED)

@@ -65,12 +65,12 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		private void HandlePropertyChanged() => PropertyChanged += new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
 
 		private void BaseTreeViewRoot_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyName == CAPTION__存IsChecked
+			if (e.PropertyName == CAPTION__存Items
 				&& Items.Count > 0) {
 				HandleItemsPropertyChanged();
 			}
 
-			if (e.PropertyName == CAPTION__存Items) {
+			if (e.PropertyName == CAPTION__存IsChecked) {
 				if (Items != null) {
 					UnHandleItemsPropertyChanged();
 
@@ -82,6 +82,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 				}
 			}
 		}
+
+		protected override PropertyChangedEventHandler ItemHandler => Item_PropertyChanged;
 
 		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
 			if (e.PropertyName == CAPTION__成published_by___存IsChecked) {

@@ -1,4 +1,5 @@
 using Language;
+using SQLManager.SQLDocClasses.Statics;
 using System;
 
 namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems

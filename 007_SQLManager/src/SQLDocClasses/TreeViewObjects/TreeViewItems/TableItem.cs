@@ -1,4 +1,5 @@
 using Language;
+using SQLManager.SQLDocClasses.Statics;
 using System;
 using System.Collections.Generic;
 
