@@ -6,12 +6,11 @@ namespace 儽
     using SQLManager;
     using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
     using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
-    using SQLManager.DocGenClasses.DocGenComponents;
     using SQLManager.SQLDocClasses;
     using DBTypes;
     using System.Drawing.Imaging;
     
-    class HtmlGenerator
+    partial class HtmlGenerator
     {
         
         private ServerRootItem serverRootItem;
@@ -28,6 +27,7 @@ namespace 儽
         {
             this.serverRootItem = _serverRootItem;
             this.coverPage = _coverPage;
+            this.parameters = _parameters;
             this.outputFolder = _outputFolder;
 		}
 		
@@ -67,7 +67,7 @@ namespace 儽
         {
             string str = "" + 儿.兡.DecryptStringUTF8("gL3STWkrCQ==") + 儿.兡.DecryptStringUTF8("ey7IyQ8Y8w==") + 儿.兡.DecryptStringUTF8("ig+ZuG7Ytg==") + 儿.兡.DecryptStringUTF8("pMkUz4CQwW2Hbg2Hr46SKWE=") + 儿.兡.DecryptStringUTF8("J6BetxKndw==") + 儿.兡.DecryptStringUTF8("+7JbrnqTyhPn//FSnnJnPcqyTTL95vFJo9+QbCy0npmp542H80FGokkw5ksP1F1Cgg==") + 儿.兡.DecryptStringUTF8("B9Flug==") + 儿.兡.DecryptStringUTF8("e7h5/jKofA==") + 儿.兡.DecryptStringUTF8("NZFji37RgzlatAENv7UlIw==") + 儿.兡.DecryptStringUTF8("BcwUFkLUww==") + 儿.兡.DecryptStringUTF8("3L0z5mbs4w==") + 儿.兡.DecryptStringUTF8("c+nGJ1/zeRE=") + 儿.兡.DecryptStringUTF8("0Zavc4Ts4w==") + 儿.兡.DecryptStringUTF8("6dIVqtkLQA==") + 儿.兡.DecryptStringUTF8("Hg+0eiA=") + 儿.兡.DecryptStringUTF8("R6xinSJffQ==") + 儿.兡.DecryptStringUTF8("1sZfdPCy/Q==") + 儿.兡.DecryptStringUTF8("JMAYv12NPVAUwg==") + 儿.兡.DecryptStringUTF8("MmPHAqbqKw==") + 儿.兡.DecryptStringUTF8("") + 儿.兡.DecryptStringUTF8("vEcC8A==") + 儿.兡.DecryptStringUTF8("EueIVavo+CeuIPZp") + 儿.兡.DecryptStringUTF8("irnmMsgzLQ==") + 儿.兡.DecryptStringUTF8("grkIvJDITHYOAPhaNk752B08/A==") + 兞.GetTreeRowItem(兞.NodeIndex, this.coverPage.RootName, 儿.兡.DecryptStringUTF8("AoWBYHT7my5G"), 儿.兡.DecryptStringUTF8("OmZomKDyxjU06JY="), true) + 兞.PointsSectionStart();
             兞.NodeIndex++;
-            儼.兘 generator = new 儼.兘(serverItem, this.outputFolder);
+            儼.ServerNode generator = new 儼.ServerNode(serverItem, this.outputFolder);
             str = str + generator.GenerateNode() + 兞.PointsSectionFinish() + 儿.兡.DecryptStringUTF8("p9syGYGRjINSiOA=");
             str = str + 儿.兡.DecryptStringUTF8("Eb9WIOspUx/H") + 儿.兡.DecryptStringUTF8("nspJP0kJ7g==") + 儿.兡.DecryptStringUTF8("krlxye9ZX70=");
             File.WriteAllText(Path.Combine(this.outputFolder, 儿.兡.DecryptStringUTF8("UY1WMuEiYSPYWO4=")), str);

@@ -4,7 +4,7 @@ namespace 儾
     using System.ServiceModel;
     using System.Diagnostics;
     
-    internal class LicenseHost
+    internal partial class LicenseHost
     {
         private static ServiceHost host;
 

@@ -7,7 +7,7 @@ namespace 儼
     using System.IO;
     using System.Linq;
 
-    internal class RolesNode : 兎
+    internal partial class RolesNode : 兎
     {
         private readonly RolesRootItem rolesItem;
         private readonly string securityRootName;

@@ -7,7 +7,7 @@ using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 
 namespace 儼
 {
-    class 兕 : 兎
+    partial class 兕 : 兎
     {
         private SchemasRootItem schemasRootItem;
 

@@ -5,7 +5,7 @@ using SQLManager.SQLDocClasses.Objects;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 namespace 儼
 {
-    class 兖 : 兎
+    partial class 兖 : 兎
     {
         private UsersRootItem usersRootItem;
 

@@ -211,7 +211,7 @@ s = s + 儿.兡.DecryptStringUTF8("ZL3ivnS+bFw=") + title + 儿.兡.DecryptStrin
         /// Whether this table is a header of a block.
         /// Columns to display
         /// The HTML row for the table.
-        internal static string GetTableImageLinkRow(bool isheader,儼.兒[] columns)
+        internal static string GetTableImageLinkRow(bool isheader,DocGen.DataObjects.ImageLinkItem[] columns)
         {
             string s ="";
             if (columns != null && columns.Length > 0)
@@ -219,23 +219,23 @@ s = s + 儿.兡.DecryptStringUTF8("ZL3ivnS+bFw=") + title + 儿.兡.DecryptStrin
                 s += 儿.兡.DecryptStringUTF8("nD3ay/g=");
                 for (int i = 0; i < columns.Length; i++)
                 {
-                    儼.兒 column = columns[i];
-                    int offset = string.IsNullOrEmpty(column.de) ? 0 : column.兓;
+                    DocGen.DataObjects.ImageLinkItem column = columns[i];
+                    int offset = string.IsNullOrEmpty(column.Image) ? 0 : column.Width;
                     string t = isheader ? Style.CellHeaderFont.HTMLValue : Style.CellTextFont.HTMLValue;
                     string x = isheader ? Style.CellHeaderBorder.HTMLValue : Style.CellTextBorder.HTMLValue;
 					string f = (isheader ? string.Empty : 儿.兡.DecryptStringUTF8("kMkw") + t + 儿.兡.DecryptStringUTF8("kMk=") + x + 儿.兡.DecryptStringUTF8("LUQ="));
                     s += 儿.兡.DecryptStringUTF8("vJ1igeM=") + offset.ToString() + 儿.兡.DecryptStringUTF8("43/FUfU=") + f + 儿.兡.DecryptStringUTF8("yDs=");
-                    if (!string.IsNullOrEmpty(column.de))
+                    if (!string.IsNullOrEmpty(column.Image))
                     {
-						s += 儿.兡.DecryptStringUTF8("vJ1igeM=") + column.de + 儿.兡.DecryptStringUTF8("01TLDll+Fivnmg==") + column.兓.ToString() + 儿.兡.DecryptStringUTF8("8nUJCIOLbYnC") + column.兔.ToString() + 儿.兡.DecryptStringUTF8("aELrj4Ud3QI=");
+						s += 儿.兡.DecryptStringUTF8("vJ1igeM=") + column.Image + 儿.兡.DecryptStringUTF8("01TLDll+Fivnmg==") + column.Width.ToString() + 儿.兡.DecryptStringUTF8("8nUJCIOLbYnC") + column.Height.ToString() + 儿.兡.DecryptStringUTF8("aELrj4Ud3QI=");
                     }
                     s+=儿.兡.DecryptStringUTF8("brkluduw");
                     string y = isheader ? Style.CellHeaderColor.HTMLValue : Style.CellTextColor.HTMLValue;
                     s += 儿.兡.DecryptStringUTF8("") + t + 儿.兡.DecryptStringUTF8("niU=") + x + 儿.兡.DecryptStringUTF8("Gdtyu+a9Pdfa") + y + 儿.兡.DecryptStringUTF8("HCSO");
-                    if (!string.IsNullOrEmpty(column.兕))
-                    {s += 儿.兡.DecryptStringUTF8("vJ1igeM=") + column.兕 + 儿.兡.DecryptStringUTF8("RDTEjVuORifatg==") + Style.CellLinkFont.HTMLValue + 儿.兡.DecryptStringUTF8("1FVWWRk57ldfeB+prpdm") + Style.CellLinkColor.HTMLValue + 儿.兡.DecryptStringUTF8("T0Tx");}
-                    s+= column.兑;
-                    if (!string.IsNullOrEmpty(column.兕))
+                    if (!string.IsNullOrEmpty(column.Link))
+                    {s += 儿.兡.DecryptStringUTF8("vJ1igeM=") + column.Link + 儿.兡.DecryptStringUTF8("RDTEjVuORifatg==") + Style.CellLinkFont.HTMLValue + 儿.兡.DecryptStringUTF8("1FVWWRk57ldfeB+prpdm") + Style.CellLinkColor.HTMLValue + 儿.兡.DecryptStringUTF8("T0Tx");}
+                    s+= column.Name;
+                    if (!string.IsNullOrEmpty(column.Link))
                     {s+= 儿.兡.DecryptStringUTF8("6vfa8boK");}
                     s += 儿.兡.DecryptStringUTF8("8rVe");
                 }
@@ -293,18 +293,18 @@ s = s + 儿.兡.DecryptStringUTF8("ZL3ivnS+bFw=") + title + 儿.兡.DecryptStrin
         /// 
         /// The array of breadcrumbs to use.
         /// The HTML for the breadcrumbs. 
-        internal static string GetBreadCrumbs(儼.党[] items)
+        internal static string GetBreadCrumbs(DocGen.DataObjects.BreadCrumbItem[] items)
         {
             string s = 儿.兡.DecryptStringUTF8("gL3GOuLKBDzHAxRRMw8PBo3kG1y0yVlzt+JhtcnfC3KgDwQ=");
             int i = 0;
-            foreach (儼.党 brk in items)
+            foreach (DocGen.DataObjects.BreadCrumbItem brk in items)
             {
-                if (!string.IsNullOrEmpty(brk.兗))
+                if (!string.IsNullOrEmpty(brk.Link))
                 {
-                    s += 儿.兡.DecryptStringUTF8("irnj/RU6lAbpbA==") + brk.兗 + 儿.兡.DecryptStringUTF8("PSQL");
+                    s += 儿.兡.DecryptStringUTF8("irnj/RU6lAbpbA==") + brk.Link + 儿.兡.DecryptStringUTF8("PSQL");
                 }
-                s += 儿.兡.DecryptStringUTF8("nzuUapm/URNj2ooD7rI=") + Style.BreadCrumbFont.HTMLValue + 儿.兡.DecryptStringUTF8("bMHbRLtaTr4/") + Style.BreadCrumbColor.HTMLValue + 儿.兡.DecryptStringUTF8("B8DAzw==") + brk.兖 + 儿.兡.DecryptStringUTF8("2T9uA7JHQeE=");
-                if (!string.IsNullOrEmpty(brk.兗))
+                s += 儿.兡.DecryptStringUTF8("nzuUapm/URNj2ooD7rI=") + Style.BreadCrumbFont.HTMLValue + 儿.兡.DecryptStringUTF8("bMHbRLtaTr4/") + Style.BreadCrumbColor.HTMLValue + 儿.兡.DecryptStringUTF8("B8DAzw==") + brk.Name + 儿.兡.DecryptStringUTF8("2T9uA7JHQeE=");
+                if (!string.IsNullOrEmpty(brk.Link))
                 {
                     s += 儿.兡.DecryptStringUTF8("7L0P4oE=");
                 }

@@ -7,5 +7,8 @@ namespace SQLManager.Enums {
         SoftKey,
         HaspKey,
         SoftKeyExpired,
+        UNDEFINED = NoKey,
+        COMMERCIAL = SoftKey,
+        HASP = HaspKey,
     }
 }

@@ -7,5 +7,9 @@ namespace SQLManager.License {
         TrialKey,
         TrialKeyExpired,
         Basic,
+        InValid = NoKey,
+        Version = TrialKey,
+        Expired = TrialKeyExpired,
+        DeveloperVersion = Basic,
     }
 }

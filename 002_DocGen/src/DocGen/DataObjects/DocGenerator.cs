@@ -34,7 +34,7 @@ namespace DocGen.DataObjects
             return _head;
         }
     }
-    internal class StoredProcedureDocGenerator : DocGeneratorBase
+    internal partial class StoredProcedureDocGenerator : DocGeneratorBase
     {
         private StoredProceduresRootItem storedProceduresRootItem;
         private string programmabilityRootName;
@@ -89,7 +89,7 @@ namespace DocGen.DataObjects
             return _head;
         }
     }
-    internal class DefaultDocGenerator : DocGeneratorBase
+    internal partial class DefaultDocGenerator : DocGeneratorBase
     {
         private DefaultsRootItem defaultsRootItem;
         private string programmabilityRootName;

@@ -6,6 +6,7 @@ using System.IO.IsolatedStorage;
 using LanverixBaseLib;
 using SQLManager.License;
 using System.Diagnostics;
+using 兛 = DocGen.License.LicenseCrypter;
 
 namespace DocGen.License
 {

@@ -4,7 +4,7 @@ namespace DocGen.License
     using System.IO;
     using System.Security.Cryptography;
     using System.Text;
-    using IsoftBaseLib;
+    using LanverixBaseLib;
 
     internal partial class LicenseCrypter
     {

@@ -5,7 +5,7 @@ using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
 
 namespace DocGen.NodeGenerators
 {
-    internal abstract class NodeGenerator
+    internal abstract partial class NodeGenerator
     {
         internal abstract string GenerateNode();
 

@@ -1,18 +1,16 @@
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
-using IsoftBaseLib;
+using LanverixBaseLib;
 using SQLManager;
-using SQLManager.BusinessClasses;
 using SQLManager.SQLDocClasses;
-using SQLManager.SQLDocClasses.TreeViewObjects.Items;
 using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
 using System;
 using System.Linq;
 
 namespace DocGen.Generators.Word
 {
-    internal partial class 兊
+    internal partial class WordGenerator
     {
         #region methods
         private static NumberingProperties createNumbering()

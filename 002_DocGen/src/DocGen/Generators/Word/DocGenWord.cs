@@ -2,6 +2,7 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using System.Collections.Generic;
 using System.Drawing;
+using 免 = DocGen.DocumentStructs.FooterParagraph;
 
 namespace DocGen.Generators.Word
 {

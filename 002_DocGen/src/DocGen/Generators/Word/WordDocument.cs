@@ -10,7 +10,7 @@ using DBWrapper.Classes;
 
 namespace DocGen.Generators.Word
 {
-    internal partial class WordDocument
+    internal partial class WordGenerator
     {
 
         #region Table Generation

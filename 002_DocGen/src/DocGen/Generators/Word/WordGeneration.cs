@@ -5,21 +5,21 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 
 using DBWrapper;
-using IsoftBaseLib;
+using LanverixBaseLib;
 
 namespace DocGen.Generators.Word
 {
-    partial class 兊
+    partial class WordGenerator
     {
         private static string getBookmarkId()
         {
-            募++;
-            return 募.ToString();
+            firstCounter++;
+            return firstCounter.ToString();
         }
         private static string getContentLinkId()
         {
-            勠++;// as this is a content link create a link name
-            return string.Format( 儿.兡.DecryptStringUTF8("dniaddUIQlzPUu4="), 勠 );
+            secondCounter++;// as this is a content link create a link name
+            return string.Format( 儿.兡.DecryptStringUTF8("dniaddUIQlzPUu4="), secondCounter );
         }
 
         private static void InsertTitlePage( List<OpenXmlElement> wordDocumentParts, SQLManager.SQLDocClasses.TreeViewObjects.RootItems.ServerRootItem serverRootItem,

@@ -5,12 +5,11 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using SQLManager.DataGrabber.Classes;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
-using SQLManager.SQLDocClasses.TreeViewObjects.RecordsetItems;
 using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
 
 namespace DocGen.Generators.Word
 {
-    internal partial class 兊
+    internal partial class WordGenerator
     {
         private static OpenXmlElement createParagraph(string Text, ParagraphProperties Properties, bool Italic)
         {

@@ -1,0 +1,34 @@
+using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
+
+namespace DocGen.DataObjects
+{
+    internal partial class TableDocGenerator
+    {
+        internal override string GenerateNode()
+        {
+            return GenerateRoot<TableItem>(tablesRootItem, generateForTable);
+        }
+
+        private string getTableRightSide(TableItem table)
+        {
+            var crumbs = DocGeneratorHelper.TreeView.GetBreadCrumbs(new[] { new BreadCrumbItem(serverName), new BreadCrumbItem(databasesRootName), new BreadCrumbItem(databaseName), new BreadCrumbItem(tablesRootItem.Name), new BreadCrumbItem(table.FullName) });
+            return DocGeneratorHelper.TreeView.GetHead(table.FullName, string.Empty, crumbs) + GetTableBlocks(table);
+        }
+    }
+
+    internal partial class StoredProcedureDocGenerator
+    {
+        internal override string GenerateNode()
+        {
+            return GenerateRoot<StoredProcedureItem>(storedProceduresRootItem, generateForStoredProcedure);
+        }
+    }
+
+    internal partial class DefaultDocGenerator
+    {
+        internal override string GenerateNode()
+        {
+            return GenerateRoot<DefaultItem>(defaultsRootItem, generateForDefault);
+        }
+    }
+}
