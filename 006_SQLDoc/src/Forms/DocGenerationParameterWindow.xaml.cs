@@ -233,12 +233,15 @@ namespace SQLDoc.Forms
             ResetProperties();
 
             InitializeComponent();
+            LoadStyles();
         }
 
         private void LoadStyles()
         {
-            SettingsManager.Load<StyleManager>(StringProtection.StringDecryptor.DecryptStringUTF8("Q4DnaOBdginvqx0="));
+            Styles = SettingsManager.Load<StyleManager>(StylesFileName) ?? new StyleManager();
         }
+
+        private static string StylesFileName { get { return StringProtection.StringDecryptor.DecryptStringUTF8("Q4DnaOBdginvqx0="); } }
 
         #region Methods
 

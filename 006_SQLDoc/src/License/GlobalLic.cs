@@ -10,6 +10,7 @@ using System.Linq;
 using System.Management;
 using System.Threading;
 using System.Xml.Serialization;
+using 兂 = SQLDoc.License.LicenseKey;
 
 namespace SQLDoc.License
 {

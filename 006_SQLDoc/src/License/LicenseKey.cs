@@ -58,7 +58,7 @@ namespace SQLDoc.License
             RijndaelManaged symmetricKey = new RijndaelManaged() { Mode = CipherMode.CBC, Padding = PaddingMode.None };
             // Generate decryptor from the existing key bytes and initialization vector.
             // Key size will be defined based on the number of the key bytes.
-            ICryptoTransform decryptor = symmetricKey.CreateDecryptor(keyBytes, System.Text.Encoding.ASCII.GetBytes(initVector));
+            ICryptoTransform decryptor = symmetricKey.CreateDecryptor(keyBytes, initVectorBytes);
             // Define memory stream which will be used to hold encrypted data.
             MemoryStream memoryStream = new MemoryStream(cipherTextBytes);
             // Define cryptographic stream which will be used to read the decrypted data.

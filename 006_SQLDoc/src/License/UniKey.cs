@@ -1,3 +1,4 @@
+using SQLManager.Enums;
 using SQLManager.License;
 using System;
 using System.Linq;

@@ -64,3 +64,11 @@ namespace StringProtection
 		}
 	}
 }
+
+namespace 儺
+{
+	// The decoder name the licence files call, joined to the app's decoder.
+	internal class 兄 : StringProtection.StringDecryptor
+	{
+	}
+}

@@ -1,7 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Management;
+using SQLManager.License;
 
 namespace DocGen.License
 {
@@ -23,27 +22,9 @@ namespace DocGen.License
         stream.Write(data, 0, data.Length);
     }
 
-    /// <summary>
-    /// The values of a property of every instance of a WMI class (the machine's hardware); none where WMI cannot answer
-    /// </summary>
     private List<string> getChapperPropertyValues(string className, string propertyName)
     {
-      var values = new List<string>();
-      try
-      {
-        using (var searcher = new ManagementClass(className))
-          foreach (ManagementBaseObject instance in searcher.GetInstances())
-          {
-            object value = instance[propertyName];
-            if (value != null)
-              values.Add(value.ToString().Trim());
-          }
-      }
-      catch (Exception)
-      {
-        // no WMI here: the hardware data stays empty and matches no key
-      }
-      return values;
+      return HardwareInfo.GetValues(className, propertyName);
     }
   }
 }
