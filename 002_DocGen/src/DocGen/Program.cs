@@ -16,11 +16,15 @@ namespace DocGen
 {
     /// <summary>
     /// The generator's start: "DocGen project parameters coverpage" writes the documentation of the
-    /// project's selection; "DocGen /license" hosts the licence service until it is finished.
+    /// project's selection; "DocGen" with the licence-helper argument hosts the licence service
+    /// until it is finished.
     /// </summary>
     internal static class Program
     {
-        internal const string LicenseHelperArgument = "/license";
+        /// <summary>
+        /// The argument the app's GlobalLic starts the licence helper with
+        /// </summary>
+        internal static readonly string LicenseHelperArgument = 儿.兡.DecryptStringUTF8("R0c=");
 
         /// <summary>
         /// The program that converts the Word document into a PDF
@@ -41,7 +45,7 @@ namespace DocGen
                     return 儾.LicenseHost.Run();
                 if (args.Length != 3)
                 {
-                    Console.Error.WriteLine("Usage: DocGen <project file> <parameters file> <cover page file>, or DocGen " + LicenseHelperArgument);
+                    Console.Error.WriteLine("Usage: DocGen <project file> <parameters file> <cover page file>, or DocGen <licence-helper argument>");
                     return ExitCodes.Error;
                 }
 
