@@ -3,7 +3,6 @@ using SQLManager.License;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.IO;
 using System.Linq;
 using System.Net;
 
@@ -61,18 +60,12 @@ namespace SQLDoc.License
 
         private byte[] readFile(string fileName)
         {
-            using (var stream = storage.OpenFile(fileName, FileMode.Open, FileAccess.Read))
-            {
-                var data = new byte[stream.Length];
-                stream.Read(data, 0, data.Length);
-                return data;
-            }
+            return KeyFiles.Read(storage, fileName);
         }
 
         private void writeFile(byte[] data, string fileName)
         {
-            using (var stream = storage.OpenFile(fileName, FileMode.Create, FileAccess.Write))
-                stream.Write(data, 0, data.Length);
+            KeyFiles.Write(storage, data, fileName);
         }
 
         private List<string> getChapperPropertyValues(string className, string propertyName)

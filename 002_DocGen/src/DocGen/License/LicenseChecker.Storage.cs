@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using SQLManager.License;
 
 namespace DocGen.License
@@ -8,18 +7,12 @@ namespace DocGen.License
   {
     private byte[] readFile(string fileName)
     {
-      using (var stream = storage.OpenFile(fileName, FileMode.Open, FileAccess.Read))
-      {
-        var data = new byte[stream.Length];
-        stream.Read(data, 0, data.Length);
-        return data;
-      }
+      return KeyFiles.Read(storage, fileName);
     }
 
     private void writeFile(byte[] data, string fileName)
     {
-      using (var stream = storage.OpenFile(fileName, FileMode.Create, FileAccess.Write))
-        stream.Write(data, 0, data.Length);
+      KeyFiles.Write(storage, data, fileName);
     }
 
     private List<string> getChapperPropertyValues(string className, string propertyName)

@@ -1,46 +1,14 @@
-using SQLManager.SQLDocClasses.Objects;
-using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
 using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
 {
     [Serializable]
-    public class SchemasRootItem : BaseTreeViewRoot
+    public class SchemasRootItem : ItemsRootItem<SchemaItem>
     {
         public SchemasRootItem()
             : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, "Schemas"))
         {
-            this.IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, "Properties"), true);
-            this.Items = new List<BaseTreeViewItem>();
-            this.PropertyChanged += this.BaseTreeViewRoot_PropertyChanged;
-        }
-
-        public List<SchemaItem> XmlItems { get; set; }
-        public SelectableObject IncludeProperties { get; set; }
-
-        public override List<SelectableObject> Includes
-        {
-            get { return new List<SelectableObject>() { this.IncludeDescription, this.IncludeSQLScript, this.IncludeProperties }; }
-        }
-
-        internal void BeforeSerialize()
-        {
-            this.XmlItems = this.Items.Cast<SchemaItem>().ToList();
-        }
-
-        internal void AfterDeserialize()
-        {
-            this.Items = new List<BaseTreeViewItem>(this.XmlItems);
-        }
-
-        public override void InitIncludes()
-        {
-            this.IncludeDescription.PropertyChanged += this.IncludeDescription_PropertyChanged;
-            this.IncludeSQLScript.PropertyChanged += this.IncludeSQLScript_PropertyChanged;
-            this.IncludeProperties.PropertyChanged += this.IncludeProperties_PropertyChanged;
         }
     }
 }
