@@ -93,13 +93,18 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
 
         #region Sub roots
         /// <summary>
-        /// Joins the sub roots' checks to this root's
+        /// Joins the sub roots' checks to this root's, in place of the sub roots joined before
+        /// (a deserialized root is joined again to the sub roots read into it)
         /// </summary>
         protected void HandleSubRoots(params BaseTreeViewRoot[] subRoots)
         {
+            if (SubRootItems != null)
+                foreach (var root in SubRootItems)
+                    root.PropertyChanged -= SubRoot_PropertyChanged;
             SubRootItems = new List<BaseTreeViewRoot>(subRoots);
             foreach (var root in subRoots)
                 root.PropertyChanged += SubRoot_PropertyChanged;
+            PropertyChanged -= SubRoots_ParentPropertyChanged;
             PropertyChanged += SubRoots_ParentPropertyChanged;
         }
 
