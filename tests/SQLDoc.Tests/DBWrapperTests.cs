@@ -131,6 +131,8 @@ namespace SQLDoc.Tests
             Assert.Equal("Zero", table.Columns[1].BoundDefault);
 
             var index = Assert.Single(table.Indexes);
+            // an index's INCLUDE columns are no key columns
+            Assert.Contains("ic.is_included_column = 0", new MSSQLCacheParser2008().GetEasyIndexsesScript);
             Assert.Equal(new object[] { "PK_Orders", "Date, CustomerId", "Key", "PRIMARY" }, new object[] { index.Name, index.Column, index.Description, index.FileGroup });
 
             var foreignKey = Assert.Single(table.ForeignKeys);
@@ -165,6 +167,12 @@ namespace SQLDoc.Tests
             Assert.Equal(new[] { "nvarchar(max)", "int" }, procedure.Parameters.Select(x => x.FullDataType));
             Assert.Equal(new[] { "INPUT", "OUTPUT" }, procedure.Parameters.Select(x => x.Mode));
             Assert.Equal(4, procedure.Properties.Count);
+
+            // a table-valued function's result columns are no parameters
+            columns.Add(new MSSQLColumnCacheItem(80, 1, "Total", 10, 0, null, 56, 1, 4, 0));
+            columns.Add(new MSSQLColumnCacheItem(80, 1, "@year", 10, 0, null, 56, 1, 4, 0));
+            var function = new MSSQLParserQuery().FunctionGetParameters(new SQLFunction(SysObject(80, "Totals", "TF")), columns, types);
+            Assert.Equal("@year", Assert.Single(function).Name);
         }
     }
 }

@@ -78,6 +78,12 @@ namespace SQLDoc.Tests
             Assert.All(tables.Items.Cast<TableItem>(), x => Assert.False(x.IsIncludeColumns));
             Assert.All(tables.Items, x => Assert.False(x.IsIncludeSQLScript));
             Assert.All(tables.Items.Cast<TableItem>(), x => Assert.True(x.IsIncludeIndexes));
+
+            // the security root passes its includes on to its users, roles and schemas
+            var security = Server(1, 0).Databases.Single().SecurityRoot;
+            security.IncludeDescription.IsChecked = false;
+            Assert.False(security.SchemasRoot.IncludeDescription.IsChecked);
+            Assert.All(security.UsersRoot.Items, x => Assert.False(x.IsIncludeDescription));
         }
 
         [Fact]
@@ -115,29 +121,44 @@ namespace SQLDoc.Tests
             var database = server.Databases.Last();
             database.TablesRoot.Items[2].IsChecked = true;
             database.TablesRoot.IncludeTriggers.IsChecked = false;
+            database.ProgrammabilityRoot.StoredProceduresRoot.Items = new List<BaseTreeViewItem> { new StoredProcedureItem(1, "dbo", "p", "", "") };
 
+            var opened = SaveAndOpen(server);
+
+            Assert.Equal("sa", opened.UserName);
+            Assert.Equal(new[] { "db0", "db1" }, opened.Databases.Select(x => x.Name));
+            var tables = opened.Databases.Last().TablesRoot;
+            Assert.Equal(new[] { false, false, true }, tables.Items.Select(x => x.IsChecked));
+            Assert.Equal("table 2", tables.Items[2].Description.Value);
+            Assert.False(tables.IncludeTriggers.IsChecked);
+            Assert.True(opened.Databases.Last().IsChecked);
+
+            // the opened tree is joined again: checks travel up and down, descriptions are heard
+            tables.Items[0].IsChecked = true;
+            tables.Items[2].IsChecked = false;
+            opened.Databases.Last().IsChecked = false;
+            Assert.All(tables.Items, x => Assert.False(x.IsChecked));
+            var programmability = opened.Databases.Last().ProgrammabilityRoot;
+            programmability.StoredProceduresRoot.Items[0].IsChecked = true;
+            Assert.True(programmability.IsChecked);
+            bool updated = false;
+            tables.Items[1].DescriptionUpdated += (sender, e) => updated = true;
+            tables.Items[1].Description.UpdateDescriptionCommand.Execute(null);
+            Assert.True(updated);
+        }
+
+        /// <summary>
+        /// The server's tree as a project file written and read again gives it
+        /// </summary>
+        internal static ServerRootItem SaveAndOpen(ServerRootItem server)
+        {
             using (var dir = new TestDirectory())
             {
                 string path = Path.Combine(dir.Path, "project.xml");
                 var project = new ProjectFile();
                 project.Items.Add(new ProjectItem(server));
                 project.Save(path);
-
-                var opened = ProjectFile.Open(path).Items.Single().Server;
-
-                Assert.Equal("sa", opened.UserName);
-                Assert.Equal(new[] { "db0", "db1" }, opened.Databases.Select(x => x.Name));
-                var tables = opened.Databases.Last().TablesRoot;
-                Assert.Equal(new[] { false, false, true }, tables.Items.Select(x => x.IsChecked));
-                Assert.Equal("table 2", tables.Items[2].Description.Value);
-                Assert.False(tables.IncludeTriggers.IsChecked);
-                Assert.True(opened.Databases.Last().IsChecked);
-
-                // the opened tree is joined again
-                tables.Items[0].IsChecked = true;
-                tables.Items[2].IsChecked = false;
-                opened.Databases.Last().IsChecked = false;
-                Assert.All(tables.Items, x => Assert.False(x.IsChecked));
+                return ProjectFile.Open(path).Items.Single().Server;
             }
         }
     }

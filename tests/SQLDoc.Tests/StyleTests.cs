@@ -1,3 +1,4 @@
+using System.Linq;
 using DBTypes.Enums;
 using SQLManager.CustomizeObject;
 using SQLManager.DocGenClasses;
@@ -25,6 +26,15 @@ namespace SQLDoc.Tests
             Assert.False(manager.Delete("Default"));
             Assert.True(manager.Delete("Blue"));
             Assert.Single(manager.Styles);
+        }
+
+        [Fact]
+        public void ASavedManagerLoadsWithWhatWasSaved()
+        {
+            var manager = new StyleManager();
+            manager.Create("Blue");
+            var loaded = LanverixBaseLib.Serializator.Deserialize<StyleManager>(LanverixBaseLib.Serializator.Serialize(manager));
+            Assert.Equal(new[] { "Default", "Blue" }, loaded.Styles.Select(x => x.Name));
         }
 
         [Fact]

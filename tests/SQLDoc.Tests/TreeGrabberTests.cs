@@ -86,6 +86,14 @@ namespace SQLDoc.Tests
             Assert.Equal(new[] { "TableColumnUpdateDescription:db|dbo|Orders|Id|The order's key", "DatabaseUpdateDescription:db|Sales" }, connector.Calls.Skip(4));
             Assert.Equal("The order's key", table.Columns[0].Description.Value);
             Assert.False(table.Columns[0].Description.UpdateDescriptionCommandVisible);
+
+            // an opened project's tree is joined to the connector as a read one is
+            var opened = SQLManagerTests.SaveAndOpen(server);
+            new TreeGrabber(connector).Join(opened);
+            var column = ((TableItem)opened.Databases.Single().TablesRoot.Items.Single()).Columns[0];
+            column.Description.UserValue = "Key";
+            column.Description.UpdateDescriptionCommand.Execute(null);
+            Assert.Equal("TableColumnUpdateDescription:db|dbo|Orders|Id|Key", connector.Calls.Last());
         }
     }
 }

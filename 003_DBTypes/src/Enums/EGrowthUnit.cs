@@ -3,7 +3,7 @@ namespace DBTypes.Enums
     public enum EGrowthUnit
     {
         /// <summary>
-        /// Unknown is zero; MB and Percent give the growth amount's unit.
+        /// Unknown is zero; MB, Percent and Gigabyte give the growth amount's unit.
         /// </summary>
         Unknown,
         MB,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Serialization;
 using DBTypes.Enums;
 
 namespace SQLManager.Styles
@@ -16,7 +17,17 @@ namespace SQLManager.Styles
             Styles = new List<DocumentStyle> { new DocumentStyle() };
         }
 
+        [XmlIgnore]
         public List<DocumentStyle> Styles { get; set; }
+
+        /// <summary>
+        /// The styles as written and read: the reader puts them in the place of the default list
+        /// </summary>
+        public DocumentStyle[] XmlStyles
+        {
+            get { return Styles.ToArray(); }
+            set { Styles = value.ToList(); }
+        }
 
         public DocumentStyle Find(string name)
         {

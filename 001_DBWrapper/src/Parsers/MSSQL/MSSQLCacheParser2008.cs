@@ -14,9 +14,10 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                // the type follows EObjectDescriptionType
+                // the type follows EObjectDescriptionType; only the database's, objects', columns', parameters', schemas' and
+                // indexes' descriptions, as other classes' ids (users' among them) would be taken for theirs
                 return "SELECT major_id, minor_id, CASE WHEN class = 1 AND minor_id = 0 THEN 3 WHEN class = 1 THEN 4 WHEN class = 2 THEN 5 WHEN class = 7 THEN 6 ELSE class END, " +
-                    "CAST(value AS nvarchar(max)) FROM sys.extended_properties WHERE name = N'MS_Description'";
+                    "CAST(value AS nvarchar(max)) FROM sys.extended_properties WHERE name = N'MS_Description' AND class IN (0, 1, 2, 3, 7)";
             }
         }
 
@@ -73,7 +74,7 @@ namespace DBWrapper.Parsers.MSSQL
                 return "SELECT i.index_id, i.name, c.name, i.object_id, i.is_primary_key, CASE WHEN i.type = 1 THEN 1 ELSE 0 END, i.is_unique FROM sys.indexes i " +
                     "JOIN sys.index_columns ic ON ic.object_id = i.object_id AND ic.index_id = i.index_id " +
                     "JOIN sys.columns c ON c.object_id = ic.object_id AND c.column_id = ic.column_id " +
-                    "WHERE i.name IS NOT NULL ORDER BY i.object_id, i.index_id, ic.key_ordinal";
+                    "WHERE i.name IS NOT NULL AND ic.is_included_column = 0 ORDER BY i.object_id, i.index_id, ic.key_ordinal";
             }
         }
 

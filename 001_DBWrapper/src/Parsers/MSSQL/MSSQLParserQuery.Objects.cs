@@ -215,7 +215,8 @@ namespace DBWrapper.Parsers.MSSQL
 
         private List<T> getParameters<T>(int id, List<MSSQLColumnCacheItem> columns, List<MSSQLSysTypeCacheItem> sysTypes) where T : StoredProcedureParameter, new()
         {
-            return columns.Where(x => x.Id == id).OrderBy(x => x.ColumnId)
+            // a table-valued function's result columns share its id; parameters alone are named with @
+            return columns.Where(x => x.Id == id && x.Name.StartsWith("@")).OrderBy(x => x.ColumnId)
                 .Select(x => new T { Id = x.ColumnId, Name = x.Name, DataType = typeName(x.Type, sysTypes), Size = x.Size, Mode = x.IsOutParam == 1 ? "OUTPUT" : "INPUT" }).ToList();
         }
 

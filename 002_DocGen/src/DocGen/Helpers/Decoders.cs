@@ -1,17 +1,17 @@
 // The decoder names the generator's files call, joined to SQLManager's decoder (linked into this
 // project by DocGen.csproj).
-using System.Text;
+using System;
 
 namespace 儿
 {
     internal class 兡 : StringProtection.StringDecryptor
     {
         /// <summary>
-        /// Text kept as its UTF-8 bytes
+        /// A hidden text kept as bytes: handed to the string decoder as their base64 text
         /// </summary>
         internal static string DecryptStringUTF8(byte[] bytes)
         {
-            return Encoding.UTF8.GetString(bytes);
+            return DecryptStringUTF8(Convert.ToBase64String(bytes));
         }
     }
 }

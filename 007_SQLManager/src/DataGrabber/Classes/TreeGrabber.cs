@@ -50,7 +50,6 @@ namespace SQLManager.DataGrabber.Classes
             string name = database.Name;
             Database info = connector.DatabaseGetInfo(name);
             database.Description = new DescriptionObject(info.Description);
-            database.DescriptionUpdated += (sender, e) => update(database.Description, d => connector.DatabaseUpdateDescription(name, d));
             database.Properties = toProperties(info.Properties);
             database.Options = toProperties(info.Options);
             database.FileGroups = info.FileGroups.Select(x => new DatabaseFileGroupItem(x)).ToList();
@@ -59,20 +58,23 @@ namespace SQLManager.DataGrabber.Classes
             connector.LoadTableCache(name);
             try
             {
-                database.TablesRoot.Items = connector.GetTables(name).Select(x => (BaseTreeViewItem)tableItem(name, connector.GetTableInfo(name, x.Schema + "." + x.Name))).ToList();
-                database.ViewsRoot.Items = connector.GetViews(name).Select(x => (BaseTreeViewItem)viewItem(name, connector.GetViewInfo(name, x.Schema + "." + x.Name))).ToList();
-                database.ProgrammabilityRoot.StoredProceduresRoot.Items = connector.GetStoredProcedures(name).Select(x => (BaseTreeViewItem)procedureItem(name, connector.GetStoredProcedureInfo(name, x))).ToList();
-                database.ProgrammabilityRoot.FunctionsRoot.Items = connector.GetFunctions(name).Select(x => (BaseTreeViewItem)functionItem(name, connector.GetFunctionInfo(name, x))).ToList();
-                database.ProgrammabilityRoot.DefaultsRoot.Items = connector.GetDefaults(name).Select(x => (BaseTreeViewItem)described(new DefaultItem(x.Id, x.Schema, x.Name, x.SQLScript, x.Description), d => connector.DefaultUpdateDescription(name, x.Schema, x.Name, d))).ToList();
-                database.SecurityRoot.UsersRoot.Items = connector.GetUsers(name).Select(x => (BaseTreeViewItem)described(new UserItem(x.Id, string.Empty, x.Name, x.SQLScript, x.Description), d => connector.UserUpdateDescription(name, x.Name, d))).ToList();
+                database.TablesRoot.Items = connector.GetTables(name).Select(x => connector.GetTableInfo(name, x.Schema + "." + x.Name))
+                    .Select(x => tableItem(new TableItem(x.Id, x.Schema, x.Name, x.SQLScript, x.Description), x)).ToList();
+                database.ViewsRoot.Items = connector.GetViews(name).Select(x => connector.GetViewInfo(name, x.Schema + "." + x.Name))
+                    .Select(x => tableItem(new ViewItem(x.Id, x.Schema, x.Name, x.SQLScript, x.Description), x)).ToList();
+                database.ProgrammabilityRoot.StoredProceduresRoot.Items = connector.GetStoredProcedures(name).Select(x => (BaseTreeViewItem)procedureItem(connector.GetStoredProcedureInfo(name, x))).ToList();
+                database.ProgrammabilityRoot.FunctionsRoot.Items = connector.GetFunctions(name).Select(x => (BaseTreeViewItem)functionItem(connector.GetFunctionInfo(name, x))).ToList();
+                database.ProgrammabilityRoot.DefaultsRoot.Items = connector.GetDefaults(name).Select(x => (BaseTreeViewItem)new DefaultItem(x.Id, x.Schema, x.Name, x.SQLScript, x.Description)).ToList();
+                database.SecurityRoot.UsersRoot.Items = connector.GetUsers(name).Select(x => (BaseTreeViewItem)new UserItem(x.Id, string.Empty, x.Name, x.SQLScript, x.Description)).ToList();
                 database.SecurityRoot.RolesRoot.Items = connector.GetRoles(name).Select(x => (BaseTreeViewItem)new RoleItem(x.Id, string.Empty, x.Name, x.SQLScript, x.Description, x.Users)).ToList();
-                database.SecurityRoot.SchemasRoot.Items = connector.GetSchemas(name).Select(x => (BaseTreeViewItem)described(new SchemaItem(x.Id, string.Empty, x.Name, x.SQLScript, x.Description), d => connector.SchemaUpdateDescription(name, x.Name, d))).ToList();
+                database.SecurityRoot.SchemasRoot.Items = connector.GetSchemas(name).Select(x => (BaseTreeViewItem)new SchemaItem(x.Id, string.Empty, x.Name, x.SQLScript, x.Description)).ToList();
             }
             finally
             {
                 connector.ClearTableCache();
                 connector.ClearGeneralCache();
             }
+            join(database);
             database.InitIncludes();
             database.Loaded = true;
 
@@ -80,6 +82,41 @@ namespace SQLManager.DataGrabber.Classes
             bool isChecked = database.IsChecked;
             database.IsChecked = false;
             database.IsChecked = isChecked;
+        }
+
+        /// <summary>
+        /// Joins a tree read before (an opened project's) to the connector: each description edited
+        /// in a database already read is written through it, as in a tree read by LoadDatabase
+        /// </summary>
+        public void Join(ServerRootItem server)
+        {
+            foreach (var database in server.Databases.Where(x => x.Loaded))
+                join(database);
+        }
+
+        /// <summary>
+        /// Hands each description edited in the database's tree to the connector's matching update
+        /// </summary>
+        private void join(DatabaseRootItem database)
+        {
+            string name = database.Name;
+            database.DescriptionUpdated += (sender, e) => update(database.Description, d => connector.DatabaseUpdateDescription(name, d));
+            foreach (TableItem x in database.TablesRoot.Items)
+                joinTable(name, x, x.Columns, x.Indexes, x.Triggers, x.ForeignKeys, connector.TableUpdateDescription, connector.TableColumnUpdateDescription,
+                    connector.TableIndexUpdateDescription, connector.TableTriggerUpdateDescription, connector.TableConstraintUpdateDescription);
+            foreach (ViewItem x in database.ViewsRoot.Items)
+                joinTable(name, x, x.Columns, x.Indexes, x.Triggers, x.ForeignKeys, connector.ViewUpdateDescription, connector.ViewColumnUpdateDescription,
+                    connector.ViewIndexUpdateDescription, connector.ViewTriggerUpdateDescription, connector.ViewConstraintUpdateDescription);
+            foreach (var x in database.ProgrammabilityRoot.StoredProceduresRoot.Items)
+                described(x, d => connector.StoredProcedureUpdateDescription(name, x.Schema, x.Name, d));
+            foreach (var x in database.ProgrammabilityRoot.FunctionsRoot.Items)
+                described(x, d => connector.FunctionUpdateDescription(name, x.Schema, x.Name, d));
+            foreach (var x in database.ProgrammabilityRoot.DefaultsRoot.Items)
+                described(x, d => connector.DefaultUpdateDescription(name, x.Schema, x.Name, d));
+            foreach (var x in database.SecurityRoot.UsersRoot.Items)
+                described(x, d => connector.UserUpdateDescription(name, x.Name, d));
+            foreach (var x in database.SecurityRoot.SchemasRoot.Items)
+                described(x, d => connector.SchemaUpdateDescription(name, x.Name, d));
         }
 
         /// <summary>
@@ -91,10 +128,9 @@ namespace SQLManager.DataGrabber.Classes
             description.Value = description.UserValue;
         }
 
-        private static T described<T>(T item, Func<string, int> write) where T : BaseTreeViewItem
+        private static void described(BaseTreeViewItem item, Func<string, int> write)
         {
             item.DescriptionUpdated += (sender, e) => update(item.Description, write);
-            return item;
         }
 
         private static List<ColumnItem> columns(DatabaseTable table)
@@ -117,47 +153,49 @@ namespace SQLManager.DataGrabber.Classes
             return table.ForeignKeys.Select(x => new ForeignKeyItem(x.Id, x.Name, x.Column, x.ConnectedTable, x.ConnectedColumn, x.Description)).ToList();
         }
 
-        private TableItem tableItem(string database, DatabaseTable table)
+        /// <summary>
+        /// The table's or view's item (a TableItem or a ViewItem, which hold the same lists) with the table's details
+        /// </summary>
+        private BaseTreeViewItem tableItem(BaseTreeViewItem item, DatabaseTable table)
         {
-            var item = described(new TableItem(table.Id, table.Schema, table.Name, table.SQLScript, table.Description), d => connector.TableUpdateDescription(database, table.Schema, table.Name, d));
             item.Properties = toProperties(table.Properties);
-            item.Columns = columns(table);
-            item.Indexes = indexes(table);
-            item.Triggers = triggers(table);
-            item.ForeignKeys = foreignKeys(table);
-            item.ColumnDescriptionUpdated += (sender, o) => update(((ColumnItem)o).Description, d => connector.TableColumnUpdateDescription(database, table.Schema, table.Name, ((ColumnItem)o).Name, d));
-            item.IndexDescriptionUpdated += (sender, o) => update(((IndexItem)o).Description, d => connector.TableIndexUpdateDescription(database, table.Schema, table.Name, ((IndexItem)o).Name, d));
-            item.TriggerDescriptionUpdated += (sender, o) => update(((TriggerItem)o).Description, d => connector.TableTriggerUpdateDescription(database, table.Schema, table.Name, ((TriggerItem)o).Name, d));
-            item.ForeignKeyDescriptionUpdated += (sender, o) => update(((ForeignKeyItem)o).Description, d => connector.TableConstraintUpdateDescription(database, table.Schema, table.Name, ((ForeignKeyItem)o).Name, d));
+            dynamic details = item;
+            details.Columns = columns(table);
+            details.Indexes = indexes(table);
+            details.Triggers = triggers(table);
+            details.ForeignKeys = foreignKeys(table);
             return item;
         }
 
-        private ViewItem viewItem(string database, DatabaseTable view)
+        /// <summary>
+        /// Hands each description edited in a table or view, its columns, indexes, triggers and foreign keys to the matching update
+        /// </summary>
+        private void joinTable(string database, BaseTreeViewItem item, List<ColumnItem> columns, List<IndexItem> indexes, List<TriggerItem> triggers, List<ForeignKeyItem> foreignKeys,
+            Func<string, string, string, string, int> updateItem, Func<string, string, string, string, string, int> updateColumn, Func<string, string, string, string, string, int> updateIndex,
+            Func<string, string, string, string, string, int> updateTrigger, Func<string, string, string, string, string, int> updateConstraint)
         {
-            var item = described(new ViewItem(view.Id, view.Schema, view.Name, view.SQLScript, view.Description), d => connector.ViewUpdateDescription(database, view.Schema, view.Name, d));
-            item.Properties = toProperties(view.Properties);
-            item.Columns = columns(view);
-            item.Indexes = indexes(view);
-            item.Triggers = triggers(view);
-            item.ForeignKeys = foreignKeys(view);
-            item.ColumnDescriptionUpdated += (sender, o) => update(((ColumnItem)o).Description, d => connector.ViewColumnUpdateDescription(database, view.Schema, view.Name, ((ColumnItem)o).Name, d));
-            item.IndexDescriptionUpdated += (sender, o) => update(((IndexItem)o).Description, d => connector.ViewIndexUpdateDescription(database, view.Schema, view.Name, ((IndexItem)o).Name, d));
-            item.TriggerDescriptionUpdated += (sender, o) => update(((TriggerItem)o).Description, d => connector.ViewTriggerUpdateDescription(database, view.Schema, view.Name, ((TriggerItem)o).Name, d));
-            item.ForeignKeyDescriptionUpdated += (sender, o) => update(((ForeignKeyItem)o).Description, d => connector.ViewConstraintUpdateDescription(database, view.Schema, view.Name, ((ForeignKeyItem)o).Name, d));
-            return item;
+            described(item, d => updateItem(database, item.Schema, item.Name, d));
+            foreach (var x in columns)
+                x.DescriptionUpdated += (sender, e) => update(x.Description, d => updateColumn(database, item.Schema, item.Name, x.Name, d));
+            foreach (var x in indexes)
+                x.DescriptionUpdated += (sender, e) => update(x.Description, d => updateIndex(database, item.Schema, item.Name, x.Name, d));
+            foreach (var x in triggers)
+                x.DescriptionUpdated += (sender, e) => update(x.Description, d => updateTrigger(database, item.Schema, item.Name, x.Name, d));
+            foreach (var x in foreignKeys)
+                x.DescriptionUpdated += (sender, e) => update(x.Description, d => updateConstraint(database, item.Schema, item.Name, x.Name, d));
         }
 
-        private StoredProcedureItem procedureItem(string database, StoredProcedure procedure)
+        private StoredProcedureItem procedureItem(StoredProcedure procedure)
         {
-            var item = described(new StoredProcedureItem(procedure.Id, procedure.Schema, procedure.Name, procedure.SQLScript, procedure.Description), d => connector.StoredProcedureUpdateDescription(database, procedure.Schema, procedure.Name, d));
+            var item = new StoredProcedureItem(procedure.Id, procedure.Schema, procedure.Name, procedure.SQLScript, procedure.Description);
             item.Properties = toProperties(procedure.Properties);
             item.Parameters = procedure.Parameters;
             return item;
         }
 
-        private FunctionItem functionItem(string database, SQLFunction function)
+        private FunctionItem functionItem(SQLFunction function)
         {
-            var item = described(new FunctionItem(function.Id, function.Schema, function.Name, function.SQLScript, function.Description, function.Type), d => connector.FunctionUpdateDescription(database, function.Schema, function.Name, d));
+            var item = new FunctionItem(function.Id, function.Schema, function.Name, function.SQLScript, function.Description, function.Type);
             item.Properties = toProperties(function.Properties);
             item.Parameters = function.Parameters;
             return item;

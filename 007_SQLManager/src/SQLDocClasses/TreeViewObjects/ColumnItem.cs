@@ -66,7 +66,9 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             {
                 if (description != value)
                 {
+                    if (description != null) description.Updated -= Description_Updated;
                     description = value;
+                    if (description != null) description.Updated += Description_Updated;
                     OnPropertyChanged(() => Description);
                 }
             }
@@ -164,7 +166,6 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             this.IsNullable = isNullable;
             this.Default = _default;
             this.BoundDefault = boundDefault;
-            this.Description.Updated += new EventHandler(Description_Updated);
         }
         #endregion
 

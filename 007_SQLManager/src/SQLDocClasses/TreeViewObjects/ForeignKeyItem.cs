@@ -35,8 +35,6 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             ConnectedTable = connectedTable;
             ConnectedColumn = connectedColumn;
             Description = new DescriptionObject(description);
-
-            Description.Updated += new EventHandler(Description_Updated);
         }
 
 
@@ -114,7 +112,9 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             {
                 if (description != value)
                 {
+                    if (description != null) description.Updated -= Description_Updated;
                     description = value;
+                    if (description != null) description.Updated += Description_Updated;
                     OnPropertyChanged(() => Description);
                 }
             }

@@ -107,7 +107,9 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             {
                 if (description != value)
                 {
+                    if (description != null) description.Updated -= Description_Updated;
                     description = value;
+                    if (description != null) description.Updated += Description_Updated;
                     OnPropertyChanged(() => Description);
                 }
             }
@@ -130,9 +132,6 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             this.Column = column;
             this.IsUnique = isUnique;
             this.Description = new DescriptionObject(description);
-
-            // Attach an event handler for the description's updated event
-            this.Description.Updated += new EventHandler(Description_Updated);
         }
 
         #endregion

@@ -111,7 +111,9 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             {
                 if (description != value)
                 {
+                    if (description != null) description.Updated -= Description_Updated;
                     description = value;
+                    if (description != null) description.Updated += Description_Updated;
                     OnPropertyChanged(() => Description);
                 }
             }
@@ -137,8 +139,6 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
             this.Action = action;
             this.Type = type;
             this.Description = new DescriptionObject(description);
-
-            this.Description.Updated += this.Description_Updated;
         }
 
         #endregion

@@ -2,7 +2,7 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using System.Collections.Generic;
 using System.Drawing;
-using 免 = DocGen.DocumentStructs.FooterParagraph;
+using 免 = DocGen.DocumentStructs.FooterText;
 
 namespace DocGen.Generators.Word
 {

@@ -8,7 +8,7 @@ namespace DocGen.Generators.Word
 {
     internal class FooterGenerator
     {
-        internal static void GenerateFooterContent(FooterPart footerPart, FooterParagraph footerParagraph)
+        internal static void GenerateFooterContent(FooterPart footerPart, FooterSettings footerParagraph)
         {
             Footer footer = new Footer()
             {
@@ -59,13 +59,13 @@ namespace DocGen.Generators.Word
 
             Paragraph paragraph1 = new Paragraph() { RsidParagraphAddition = "yUvTyYg9i2Av".decrypt(), RsidRunAdditionDefault = "iq0cQNnuvrG6".decrypt() };
 
-            Justification justification1 = new Justification() { Val = footerParagraph != null ? (footerParagraph.leftSide != null ? (footerParagraph.leftSide.alignment) : JustificationValues.Left) : JustificationValues.Left };
+            Justification justification1 = new Justification() { Val = footerParagraph != null ? (footerParagraph.FooterText != null ? (footerParagraph.FooterText.alignment) : JustificationValues.Left) : JustificationValues.Left };
 
             paragraph1.ParagraphProperties = new ParagraphProperties(new OpenXmlElement[] { justification1 });
 
-            if (footerParagraph.leftSide != null)
+            if (footerParagraph.FooterText != null)
             {
-                paragraph1.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text(footerParagraph.leftSide.text + "viU=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
+                paragraph1.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text(footerParagraph.FooterText.text + "viU=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
             }
 
             tableCell1.Append(new OpenXmlElement[] { tableCellProperties1 });
@@ -83,24 +83,24 @@ namespace DocGen.Generators.Word
 
             Paragraph paragraph2 = new Paragraph() { RsidParagraphAddition = "vzc51xZzgcat".decrypt(), RsidRunAdditionDefault = "0DkSPhe0bMeg".decrypt() };
 
-            Justification justification2 = new Justification() { Val = footerParagraph.alignment };
+            Justification justification2 = new Justification() { Val = footerParagraph.PageNumberAlignment };
 
             paragraph2.ParagraphProperties = new ParagraphProperties(new OpenXmlElement[] { justification2 });
 
-            if (footerParagraph.centerContent)
+            if (footerParagraph.ShowPageNumber)
             {
-                if (string.IsNullOrEmpty(footerParagraph.centerContentBefore) == false)
+                if (string.IsNullOrEmpty(footerParagraph.PrefixText) == false)
                 {
-                    paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text(footerParagraph.centerContentBefore + "11c=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
+                    paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text(footerParagraph.PrefixText + "11c=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
                 }
 
                 paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldChar() { FieldCharType = FieldCharValues.Begin } }) });
                 paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldCode("SKkZIHQ=".decrypt()) }) });
                 paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldChar() { FieldCharType = FieldCharValues.End } }) });
 
-                if (string.IsNullOrEmpty(footerParagraph.centerContentAfter) == false)
+                if (string.IsNullOrEmpty(footerParagraph.BetweenText) == false)
                 {
-                    paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text("FtU=".decrypt() + footerParagraph.centerContentAfter + "yz8=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
+                    paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new Text("FtU=".decrypt() + footerParagraph.BetweenText + "yz8=".decrypt()) { Space = SpaceProcessingModeValues.Preserve } }) });
                     paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldChar() { FieldCharType = FieldCharValues.Begin } }) });
                     paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldCode("F60ybZibmGAw".decrypt()) }) });
                     paragraph2.Append(new OpenXmlElement[] { new Run(new OpenXmlElement[] { new FieldChar() { FieldCharType = FieldCharValues.End } }) });

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using DBWrapper.Classes;
 using DocGen.DocumentStructs;
@@ -36,6 +38,15 @@ namespace DocGen.Generators.Word
                 insertStyle(document, TableCellStyles.TableHeader, style.CellHeaderFont, style.CellHeaderColor);
                 insertStyle(document, TableCellStyles.Simple, style.CellTextFont, style.CellTextColor);
 
+                if (coverPage.ProjectLogo != null)
+                {
+                    // the logo's image part, under the relationship name InsertAProjectLogo looks it up by
+                    string embed = 儿.兡.DecryptStringUTF8("");
+                    byte[] logo = coverPage.ProjectLogoSerialized;
+                    document.MainDocumentPart.AddImagePart(ImagePartType.Jpeg, embed).FeedData(new MemoryStream(logo));
+                    images.Add(new WordImage(new Bitmap(new MemoryStream(logo)), embed));
+                }
+
                 var parts = new List<OpenXmlElement>();
                 InsertTitlePage(parts, server, coverPage, parameters);
                 foreach (var database in server.CheckedDatabases)
@@ -44,7 +55,7 @@ namespace DocGen.Generators.Word
                     InsertXmlElement(document, part);
 
                 var footerPart = document.MainDocumentPart.AddNewPart<FooterPart>();
-                FooterGenerator.GenerateFooterContent(footerPart, new FooterParagraph { leftSide = new FooterText { text = coverPage.Author }, centerContent = true });
+                FooterGenerator.GenerateFooterContent(footerPart, new FooterSettings(true, string.Empty, string.Empty, JustificationValues.Right, new FooterText { text = coverPage.Author }));
                 document.MainDocumentPart.Document.Body.Append(new SectionProperties(new FooterReference { Type = HeaderFooterValues.Default, Id = document.MainDocumentPart.GetIdOfPart(footerPart) }));
                 document.MainDocumentPart.Document.Save();
             }

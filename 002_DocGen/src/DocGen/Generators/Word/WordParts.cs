@@ -68,7 +68,7 @@ namespace DocGen.Generators.Word
             var borders = new TableBorders(new TopBorder { Val = BorderValues.Single, Size = 4 }, new LeftBorder { Val = BorderValues.Single, Size = 4 },
                 new BottomBorder { Val = BorderValues.Single, Size = 4 }, new RightBorder { Val = BorderValues.Single, Size = 4 },
                 new InsideHorizontalBorder { Val = BorderValues.Single, Size = 4 }, new InsideVerticalBorder { Val = BorderValues.Single, Size = 4 });
-            return new Table(new TableProperties(borders, new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct }));
+            return new Table(new TableProperties(new TableWidth { Width = "5000", Type = TableWidthUnitValues.Pct }, borders));
         }
 
         private static OpenXmlElement createFileGroupTableRow(string name, string filesCount, string groupSize, string isReadOnly, string isDefault, string cellStyle)

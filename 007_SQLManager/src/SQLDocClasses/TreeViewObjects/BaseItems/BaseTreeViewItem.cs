@@ -13,7 +13,6 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
             this.Schema = Schema;
 
             this.Description = new DescriptionObject(Description);
-            this.Description.Updated += new EventHandler(Description_DescriptionUpdated);
 
             this.SQLScript = SQLScript;
             Properties = new List<SelectablePropertyObject>();
@@ -39,7 +38,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
         public bool IsIncludeDescription { get { return isIncludeDescription; } set { if (isIncludeDescription != value) { isIncludeDescription = value; OnPropertyChanged(() => IsIncludeDescription); } } }
 
         private DescriptionObject description;
-        public DescriptionObject Description { get { return description; } set { if (description != value) { description = value; OnPropertyChanged(() => Description); } } }
+        public DescriptionObject Description { get { return description; } set { if (description != value) { if (description != null) description.Updated -= Description_DescriptionUpdated; description = value; if (description != null) description.Updated += new EventHandler(Description_DescriptionUpdated); OnPropertyChanged(() => Description); } } }
 
         private bool isIncludeProperties;
         public bool IsIncludeProperties { get { return isIncludeProperties; } set { if (isIncludeProperties != value) { isIncludeProperties = value; OnPropertyChanged(() => IsIncludeProperties); } } }

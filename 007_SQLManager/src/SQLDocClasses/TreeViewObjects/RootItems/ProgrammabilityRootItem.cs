@@ -119,6 +119,10 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
             this.StoredProceduresRoot.AfterDeserialize();
             this.FunctionsRoot.AfterDeserialize();
             this.DefaultsRoot.AfterDeserialize();
+
+            this.HandleStoredProceduresRootPropertyChanged();
+            this.HandleFunctionsRootPropertyChanged();
+            this.HandleDefaultsRootPropertyChanged();
         }
 
         #endregion

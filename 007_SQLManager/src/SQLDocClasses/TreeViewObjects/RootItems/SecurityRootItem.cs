@@ -1,3 +1,4 @@
+using SQLManager.SQLDocClasses.Objects;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using System;
 
@@ -32,6 +33,18 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
             this.UsersRoot.InitIncludes();
             this.RolesRoot.InitIncludes();
             this.SchemasRoot.InitIncludes();
+            this.IncludeDescription.PropertyChanged += (sender, e) => this.PassOn(e, this.IncludeDescription, x => x.IncludeDescription);
+            this.IncludeSQLScript.PropertyChanged += (sender, e) => this.PassOn(e, this.IncludeSQLScript, x => x.IncludeSQLScript);
+        }
+
+        /// <summary>
+        /// Sets the matching include of the users, roles and schemas roots to this root's include
+        /// </summary>
+        private void PassOn(System.ComponentModel.PropertyChangedEventArgs e, SelectableObject include, Func<BaseTreeViewRoot, SelectableObject> subRootInclude)
+        {
+            if (e.PropertyName != CAPTION__存IsChecked) return;
+            foreach (var root in new BaseTreeViewRoot[] { this.UsersRoot, this.RolesRoot, this.SchemasRoot })
+                subRootInclude(root).IsChecked = include.IsChecked;
         }
 
         internal void BeforeSerialize()
