@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using SQLDoc.Classes;
 using SQLDoc.Forms;
 using SQLManager.Classes;
+using SQLManager.DataGrabber.Classes;
 using SQLManager.Enums;
 using SQLManager.License;
 using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
@@ -46,17 +47,22 @@ namespace SQLDoc
             }
         }
 
-        private void Logo_Click(object sender, RoutedEventArgs e)
+        /// <summary>
+        /// Shows the cover page in the details pane
+        /// </summary>
+        private void CoverPage_Click(object sender, RoutedEventArgs e)
         {
             if (Server != null)
-                CoverPage.ChooseFileCommand.Execute(null);
+                Details.Content = CoverPage;
         }
 
         private void NewProject_Click(object sender, RoutedEventArgs e)
         {
             Server = null;
             coverPage = null;
+            grabber = null;
             ObjectTree.ItemsSource = null;
+            Details.Content = null;
         }
 
         private void OpenProject_Click(object sender, RoutedEventArgs e)
@@ -66,6 +72,10 @@ namespace SQLDoc
                 return;
             Server = ProjectFile.Open(dialog.FileName).Items.First().Server;
             coverPage = null;
+            // the project's server is connected to as Connect does, and its tree joined to the connector
+            var connector = connect(Server.Name, Server.WindowsAuthentication, Server.UserName, Server.Password);
+            grabber = connector == null ? null : new TreeGrabber(connector);
+            grabber?.Join(Server);
             ShowServer();
         }
 

@@ -18,11 +18,6 @@ namespace SQLDoc
             Loaded += (sender, e) => Connect();
         }
 
-        /// <summary>
-        /// The connector to the server the user connected to, null before
-        /// </summary>
-        public MSSqlConnector Connector { get; private set; }
-
         public SQLServerInfo ServerInfo { get; private set; }
 
         /// <summary>
@@ -44,16 +39,9 @@ namespace SQLDoc
             if (window.ShowDialog() != true)
                 return;
 
-            var connector = window.WindowsAuthentication ? new MSSqlConnector(window.Server) : new MSSqlConnector(window.Server, window.UserName, window.Password);
-            if (!connector.TestConnection())
-            {
-                MessageBox.Show(this, "Cannot connect to " + window.Server, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+            var connector = connect(window.Server, window.WindowsAuthentication, window.UserName, window.Password);
+            if (connector == null)
                 return;
-            }
-
-            Connector = connector;
-            ServerInfo = connector.ServerInfoGet();
-            ServerStatus.Text = ServerInfo.Name + " " + ServerInfo.Version;
 
             grabber = new TreeGrabber(connector);
             Server = grabber.GetServer(ServerInfo);
@@ -64,11 +52,40 @@ namespace SQLDoc
             ShowServer();
         }
 
+        /// <summary>
+        /// Connects to the server with the credentials and reads its information; null, told to the user, when it cannot connect
+        /// </summary>
+        private MSSqlConnector connect(string server, bool windowsAuthentication, string userName, string password)
+        {
+            var connector = windowsAuthentication ? new MSSqlConnector(server) : new MSSqlConnector(server, userName, password);
+            if (!connector.TestConnection())
+            {
+                MessageBox.Show(this, "Cannot connect to " + server, Title, MessageBoxButton.OK, MessageBoxImage.Error);
+                return null;
+            }
+
+            ServerInfo = connector.ServerInfoGet();
+            ServerStatus.Text = ServerInfo.Name + " " + ServerInfo.Version;
+            return connector;
+        }
+
+        /// <summary>
+        /// Shows the server as the tree's top node
+        /// </summary>
         private void ShowServer()
         {
             foreach (var database in Server.Databases)
                 database.PropertyChanged += Database_PropertyChanged;
-            ObjectTree.ItemsSource = Server.SubRootItems;
+            ObjectTree.ItemsSource = new[] { Server };
+            Details.Content = null;
+        }
+
+        /// <summary>
+        /// The details pane shows the node selected in the tree
+        /// </summary>
+        private void ObjectTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            Details.Content = e.NewValue;
         }
 
         /// <summary>

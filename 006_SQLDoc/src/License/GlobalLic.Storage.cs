@@ -27,10 +27,10 @@ namespace SQLDoc.License
         private void LoadLicenseInfo()
         {
             licenseInfo = eSQLDocLicenseInfo.NoKey;
-            if (!storage.FileExists(keyFileName) || !storage.FileExists(keyInfoFileName))
-                return;
             try
             {
+                if (!storage.FileExists(keyFileName) || !storage.FileExists(keyInfoFileName))
+                    return;
                 UniKey key = crypter.Decrypt<UniKey>(readFile(keyFileName));
                 KeyInfo info = crypter.Decrypt<KeyInfo>(readFile(keyInfoFileName));
                 keyId = info.SerialNumber;

@@ -11,14 +11,7 @@ namespace SQLDoc.Controls.ExceptionEngine
     {
         public static void Show(Exception exception)
         {
-            try
-            {
-                SQLLogger.Instance.Logger?.Write(exception);
-            }
-            catch (Exception)
-            {
-                // the log's own format strings may fail; the message is still shown
-            }
+            SQLLogger.Instance.Logger?.Write(exception);
             MessageBox.Show(exception.Message, "SQLDoc", MessageBoxButton.OK, MessageBoxImage.Error);
         }
     }

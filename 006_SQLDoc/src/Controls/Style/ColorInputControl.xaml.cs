@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Linq.Expressions;
 using System.Windows.Controls;
 using System.Windows.Media;
 using SQLDoc.Helper;
@@ -21,21 +23,21 @@ namespace SQLDoc.Controls.Style
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        private void OnPropertyChanged(string name)
+        protected void OnPropertyChanged<T>(Expression<Func<T>> action)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(name));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(((MemberExpression)action.Body).Member.Name));
         }
 
         public string Text
         {
             get { return text; }
-            set { text = value; OnPropertyChanged(nameof(Text)); }
+            set { text = value; OnPropertyChanged(() => Text); }
         }
 
         public SQLColor SelectedColor
         {
             get { return selectedColor; }
-            set { selectedColor = value; OnPropertyChanged(nameof(SelectedColor)); OnPropertyChanged(nameof(SelectedBrush)); }
+            set { selectedColor = value; OnPropertyChanged(() => SelectedColor); OnPropertyChanged(() => SelectedBrush); }
         }
 
         public SolidColorBrush SelectedBrush

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.Linq.Expressions;
 using System.Windows.Controls;
 using SQLManager.CustomizeObject;
 
@@ -19,16 +21,24 @@ namespace SQLDoc.Controls.Style
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        protected void OnPropertyChanged<T>(Expression<Func<T>> action)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(((MemberExpression)action.Body).Member.Name));
+        }
+
         public string Text
         {
             get { return text; }
-            set { text = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Text))); }
+            set { text = value; OnPropertyChanged(() => Text); }
         }
 
+        /// <summary>
+        /// A copy of the style's font, edited here; the style takes it when it is saved
+        /// </summary>
         public SQLFont SelectedFont
         {
             get { return selectedFont; }
-            set { selectedFont = value; PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(SelectedFont))); }
+            set { selectedFont = new SQLFont(value.Family, value.Size, value.Bold, value.Italic); OnPropertyChanged(() => SelectedFont); }
         }
     }
 }
