@@ -1,9 +1,16 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using DocGen;
 using DocGen.DataObjects;
 using DocGen.Enums;
+using DocGen.Generators.Word;
 using DocGen.License;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Validation;
+using DocumentFormat.OpenXml.Wordprocessing;
 using SQLManager.License;
 using SQLManager.SQLDocClasses.Objects;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
@@ -59,6 +66,37 @@ namespace SQLDoc.Tests
             string crumbs = 儽.兞.GetBreadCrumbs(new[] { new BreadCrumbItem("SRV", "server.html"), new BreadCrumbItem("db1") });
             Assert.True(crumbs.IndexOf("SRV") < crumbs.IndexOf("db1"));
             Assert.Contains("server.html", crumbs);
+        }
+
+        /// <summary>
+        /// One of the Word generator's own table parts, as the generator builds it
+        /// </summary>
+        private static T WordPart<T>(string method, params object[] arguments)
+        {
+            return (T)typeof(WordGenerator).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, arguments);
+        }
+
+        [Fact]
+        public void WordTablesKeepTheSchemasOrderAndTheScriptsBatches()
+        {
+            var validator = new OpenXmlValidator();
+            using (var stream = new MemoryStream())
+            using (var document = WordprocessingDocument.Create(stream, WordprocessingDocumentType.Document))
+            {
+                // a footer without settings, as its generator allows
+                var footer = document.AddMainDocumentPart().AddNewPart<FooterPart>();
+                FooterGenerator.GenerateFooterContent(footer, null);
+                Assert.DoesNotContain(validator.Validate(footer), x => x.Node is TableCell || x.Node is TableCellProperties);
+            }
+
+            var cell = WordPart<TableCell>("createCell", new Text("Author"), 0, TableWidthUnitValues.Auto, 100, 0, 0, 0, TableCellStyles.Simple, OnOffOnlyValues.Off);
+            Assert.Empty(validator.Validate(cell));
+
+            // a script is split at its GO lines alone, not inside a name
+            var script = WordPart<Table>("getSQLScriptTable", "CREATE PROCEDURE GetCATEGORY_GOODS AS SELECT 1\r\nGO\r\nGRANT EXECUTE ON GetCATEGORY_GOODS TO public\r\nGO\r\n");
+            var paragraphs = script.Descendants<Paragraph>().ToList();
+            Assert.Equal(new[] { "CREATE PROCEDURE GetCATEGORY_GOODS AS SELECT 1", "GRANT EXECUTE ON GetCATEGORY_GOODS TO public" }, paragraphs.Select(x => x.InnerText.Trim()));
+            Assert.All(paragraphs, x => Assert.Empty(validator.Validate(x.ParagraphProperties)));
         }
     }
 }

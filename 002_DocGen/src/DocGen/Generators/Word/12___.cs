@@ -38,10 +38,10 @@ namespace DocGen.Generators.Word
             TableProperties tableProperties1 = new TableProperties();
 
             TableBorders tableBorders1 = new TableBorders();
-            TopBorder topBorder1 = new TopBorder() { Val = BorderValues.BasicWideInline };
-            LeftBorder leftBorder1 = new LeftBorder() { Val = BorderValues.BasicWideInline };
-            BottomBorder bottomBorder1 = new BottomBorder() { Val = BorderValues.BasicWideInline };
-            RightBorder rightBorder1 = new RightBorder() { Val = BorderValues.BasicWideInline };
+            TopBorder topBorder1 = new TopBorder() { Val = BorderValues.Single };
+            LeftBorder leftBorder1 = new LeftBorder() { Val = BorderValues.Single };
+            BottomBorder bottomBorder1 = new BottomBorder() { Val = BorderValues.Single };
+            RightBorder rightBorder1 = new RightBorder() { Val = BorderValues.Single };
 
             tableBorders1.Append(topBorder1);
             tableBorders1.Append(leftBorder1);
@@ -173,7 +173,7 @@ namespace DocGen.Generators.Word
 
 
             Paragraph paragraph1 = new Paragraph()
-            { ParagraphProperties = new ParagraphProperties(new OpenXmlElement[] { createIndentation(Left, Right), createSpacing(Before, After), getStyle(styleId) })};
+            { ParagraphProperties = new ParagraphProperties(new OpenXmlElement[] { getStyle(styleId), createSpacing(Before, After), createIndentation(Left, Right) })};
 
             Run run1 = new Run();
 

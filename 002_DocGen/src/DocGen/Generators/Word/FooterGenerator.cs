@@ -10,6 +10,9 @@ namespace DocGen.Generators.Word
     {
         internal static void GenerateFooterContent(FooterPart footerPart, FooterSettings footerParagraph)
         {
+            // a footer without settings has the default ones
+            footerParagraph = footerParagraph ?? new FooterSettings();
+
             Footer footer = new Footer()
             {
                 MCAttributes = new MarkupCompatibilityAttributes() { Ignorable = "".decrypt() }
@@ -53,9 +56,9 @@ namespace DocGen.Generators.Word
             TableCell tableCell1 = new TableCell();
 
             TableCellProperties tableCellProperties1 = new TableCellProperties();
-            tableCellProperties1.SetEmptyBorder();
             TableCellWidth tableCellWidth1 = new TableCellWidth() { Width = "yy8=".decrypt(), Type = TableWidthUnitValues.Auto };
             tableCellProperties1.Append(new OpenXmlElement[] { tableCellWidth1 });
+            tableCellProperties1.SetEmptyBorder();
 
             Paragraph paragraph1 = new Paragraph() { RsidParagraphAddition = "yUvTyYg9i2Av".decrypt(), RsidRunAdditionDefault = "iq0cQNnuvrG6".decrypt() };
 
@@ -75,8 +78,8 @@ namespace DocGen.Generators.Word
 
             TableCellProperties tableCellProperties2 = new TableCellProperties();
             TableCellWidth tableCellWidth2 = new TableCellWidth() { Width = "pUM=".decrypt(), Type = TableWidthUnitValues.Auto };
-            tableCellProperties2.SetEmptyBorder();
             tableCellProperties2.Append(new OpenXmlElement[] { tableCellWidth2 });
+            tableCellProperties2.SetEmptyBorder();
 
             NoWrap noWrap1 = new NoWrap();
             tableCellProperties2.Append(new OpenXmlElement[] { noWrap1 });
@@ -107,9 +110,9 @@ namespace DocGen.Generators.Word
                 }
             }
 
-            tableCell2.Append(new OpenXmlElement[] { paragraph2 });
-
             tableCell2.Append(new OpenXmlElement[] { tableCellProperties2 });
+
+            tableCell2.Append(new OpenXmlElement[] { paragraph2 });
 
             tableRow1.Append(new OpenXmlElement[] { tableCell1 });
             tableRow1.Append(new OpenXmlElement[] { tableCell2 });

@@ -59,12 +59,12 @@ namespace DocGen.Generators.Word
 
             cell.Append(Prop);
 
-            string[] lines = Regex.Split(SQLScript, "GO");
+            string[] lines = Regex.Split(SQLScript, @"^\s*GO\s*$", RegexOptions.Multiline);
             foreach (string line in lines)
             {
                 if (string.IsNullOrEmpty(line.Trim())) continue;
 
-                ParagraphProperties paraProperties = new ParagraphProperties(new OpenXmlElement[2] { createJustification(JustificationValues.Left), createSpacing(0, 0) });
+                ParagraphProperties paraProperties = new ParagraphProperties(new OpenXmlElement[1] { createSpacing(0, 0) });
                 if (line.Contains("CREATE"))
                 {
                     paraProperties.Append(createIndentation(800, 0));
@@ -73,6 +73,7 @@ namespace DocGen.Generators.Word
                 {
                     paraProperties.Append(createIndentation(400, 0));
                 }
+                paraProperties.Append(createJustification(JustificationValues.Left));
 
                 cell.Append(createParagraph(line, paraProperties, true));
             }
