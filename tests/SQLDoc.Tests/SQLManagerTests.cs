@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using SQLManager.Classes;
 using SQLManager.License;
+using SQLManager.SQLDocClasses.TreeViewObjects;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
 using SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems;
@@ -122,6 +123,8 @@ namespace SQLDoc.Tests
             database.TablesRoot.Items[2].IsChecked = true;
             database.TablesRoot.IncludeTriggers.IsChecked = false;
             database.ProgrammabilityRoot.StoredProceduresRoot.Items = new List<BaseTreeViewItem> { new StoredProcedureItem(1, "dbo", "p", "", "") };
+            ((TableItem)database.TablesRoot.Items[0]).Columns = new List<ColumnItem> { new ColumnItem(1, "id", "int", "", 4, 4, false, "", "") };
+            database.ViewsRoot.Items = new List<BaseTreeViewItem> { new ViewItem(2, "dbo", "v", "", "") { Columns = new List<ColumnItem> { new ColumnItem(1, "id", "int", "", 4, 4, false, "", "") } } };
 
             var opened = SaveAndOpen(server);
 
@@ -145,6 +148,15 @@ namespace SQLDoc.Tests
             tables.Items[1].DescriptionUpdated += (sender, e) => updated = true;
             tables.Items[1].Description.UpdateDescriptionCommand.Execute(null);
             Assert.True(updated);
+            // so are the descriptions of the columns read into an opened table and view
+            var columns = new List<object>();
+            var table = (TableItem)tables.Items[0];
+            var view = (ViewItem)opened.Databases.Last().ViewsRoot.Items[0];
+            table.ColumnDescriptionUpdated += (sender, column) => columns.Add(column);
+            view.ColumnDescriptionUpdated += (sender, column) => columns.Add(column);
+            table.Columns[0].Description.UpdateDescriptionCommand.Execute(null);
+            view.Columns[0].Description.UpdateDescriptionCommand.Execute(null);
+            Assert.Equal(new object[] { table.Columns[0], view.Columns[0] }, columns);
         }
 
         /// <summary>

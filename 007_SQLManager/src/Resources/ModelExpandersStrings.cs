@@ -12,6 +12,7 @@ namespace SQLManager.Resources
         public const string EXPANDER_NAME_FUNCTIONS = "Expander_Name_Functions";
         public const string EXPANDER_OBJECTS_STORED_PROCEDURES = "Expander_Objects_StoredProcedures";
         public const string EXPANDER_OBJECTS_FUNCTIONS = "Expander_Objects_Functions";
+        public const string EXPANDER_INCLUDES = "Expander_Includes";
         public const string INCLUDE_PARAMETERS = "Include_Parameters";
         public const string INCLUDE_PROPERTIES = "Include_Properties";
         public const string INCLUDE_STORED_PROCEDURE_PROPERTIES = "Include_StoredProcedure_Properties";

@@ -249,6 +249,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
         }
 
         private List<string> dateTimeFormats;
+        [XmlIgnore]
         public List<string> DateTimeFormats
         {
             get { return dateTimeFormats; }

@@ -89,6 +89,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
         {
             this.TablesRoot.AfterDeserialize();
             this.ViewsRoot.AfterDeserialize();
+            this.TablesRoot.XmlItems.ForEach(x => x.AfterDeserialize());
+            this.ViewsRoot.XmlItems.ForEach(x => x.AfterDeserialize());
             this.ProgrammabilityRoot.AfterDeserialize();
             this.SecurityRoot.AfterDeserialize();
             this.HandleSubRoots(this.TablesRoot, this.ViewsRoot, this.ProgrammabilityRoot, this.SecurityRoot);

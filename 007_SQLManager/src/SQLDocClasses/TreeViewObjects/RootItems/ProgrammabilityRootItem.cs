@@ -40,7 +40,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
 
         #region props
 
-        public string ExpanderIncludesName { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.INCLUDE_PARAMETERS); } }
+        public string ExpanderIncludesName { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.EXPANDER_INCLUDES); } }
 
         private SelectableObject includeProperties;
         public SelectableObject IncludeProperties

@@ -39,7 +39,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
 
         public string ExpanderObjects { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.EXPANDER_OBJECTS_STORED_PROCEDURES); } }
 
-        public string ExpanderIncludesName { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.INCLUDE_PARAMETERS); } }
+        public string ExpanderIncludesName { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.EXPANDER_INCLUDES); } }
         
         public string ColumnHeaderName { get { return Language.LanguageManager.GetLanguageVariableValue(Resources.ModelExpandersStrings.COLUMN_HEADER_RULE_NAME); } }
         

@@ -260,6 +260,17 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
             this.ForeignKeys = new List<ForeignKeyItem>();
 
         }
+
+        /// <summary>
+        /// Hears the columns, indexes, triggers and foreign keys read into the lists the constructor made (the setters hear only the lists they are given)
+        /// </summary>
+        internal void AfterDeserialize()
+        {
+            this.Columns = new List<ColumnItem>(this.Columns);
+            this.Indexes = new List<IndexItem>(this.Indexes);
+            this.Triggers = new List<TriggerItem>(this.Triggers);
+            this.ForeignKeys = new List<ForeignKeyItem>(this.ForeignKeys);
+        }
         #endregion
 
 

@@ -459,6 +459,15 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
             this.ForeignKeys = new List<ForeignKeyItem>();
         }
 
+        // Hears the columns, indexes, triggers and foreign keys read into the lists the constructor made (the setters hear only the lists they are given)
+        internal void AfterDeserialize()
+        {
+            this.Columns = new List<ColumnItem>(this.Columns);
+            this.Indexes = new List<IndexItem>(this.Indexes);
+            this.Triggers = new List<TriggerItem>(this.Triggers);
+            this.ForeignKeys = new List<ForeignKeyItem>(this.ForeignKeys);
+        }
+
         // Delegate for description updates of the view's child objects.
         public delegate void ObjectDescriptionUpdatedDelegate(object sender, object item);
 
