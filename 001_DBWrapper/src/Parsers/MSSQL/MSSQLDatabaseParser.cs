@@ -37,11 +37,13 @@ namespace DBWrapper.Parsers.MSSQL
 
         internal virtual Decimal DatabaseGetSize(SqlConnection connection)
         {
-            var cmd = new SqlCommand(Connection.DecryptStringUTF8("lr18+sG0h7beppXUmb4hKeXQ0r7pTaLYurrstlq/lQ418y/eICnACUfrBqrpQcsc"), connection);
-            cmd.CommandType = CommandType.Text;
-            var res = cmd.ExecuteScalar();
-            if (res == null || res == DBNull.Value) return 0;
-            return Convert.ToDecimal(res)/128;
+            using (var cmd = new SqlCommand(Connection.DecryptStringUTF8("lr18+sG0h7beppXUmb4hKeXQ0r7pTaLYurrstlq/lQ418y/eICnACUfrBqrpQcsc"), connection))
+            {
+                cmd.CommandType = CommandType.Text;
+                var res = cmd.ExecuteScalar();
+                if (res == null || res == DBNull.Value) return 0;
+                return Convert.ToDecimal(res)/128;
+            }
         }
 
         #endregion
