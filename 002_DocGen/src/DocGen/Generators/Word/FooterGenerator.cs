@@ -62,7 +62,7 @@ namespace DocGen.Generators.Word
 
             Paragraph paragraph1 = new Paragraph() { RsidParagraphAddition = "yUvTyYg9i2Av".decrypt(), RsidRunAdditionDefault = "iq0cQNnuvrG6".decrypt() };
 
-            Justification justification1 = new Justification() { Val = footerParagraph != null ? (footerParagraph.FooterText != null ? (footerParagraph.FooterText.alignment) : JustificationValues.Left) : JustificationValues.Left };
+            Justification justification1 = new Justification() { Val = footerParagraph.FooterText != null ? footerParagraph.FooterText.alignment : JustificationValues.Left };
 
             paragraph1.ParagraphProperties = new ParagraphProperties(new OpenXmlElement[] { justification1 });
 
