@@ -132,7 +132,7 @@ namespace SQLDoc.Tests
 
             var index = Assert.Single(table.Indexes);
             // an index's INCLUDE columns are no key columns
-            Assert.Contains("ic.is_included_column = 0", new MSSQLCacheParser2008().GetEasyIndexsesScript);
+            Assert.Contains("ic.is_included_column = 0", new MSSQLCacheParser2008().GetEasyIndexesScript);
             Assert.Equal(new object[] { "PK_Orders", "Date, CustomerId", "Key", "PRIMARY" }, new object[] { index.Name, index.Column, index.Description, index.FileGroup });
 
             var foreignKey = Assert.Single(table.ForeignKeys);

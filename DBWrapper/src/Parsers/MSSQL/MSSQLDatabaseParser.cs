@@ -37,7 +37,7 @@ namespace DBWrapper.Parsers.MSSQL
 
         internal virtual Decimal DatabaseGetSize(SqlConnection connection)
         {
-            using (var cmd = new SqlCommand(Connection.DecryptStringUTF8("lr18+sG0h7beppXUmb4hKeXQ0r7pTaLYurrstlq/lQ418y/eICnACUfrBqrpQcsc"), connection))
+            using (var cmd = new SqlCommand(StringDecryptor.DecryptStringUTF8("lr18+sG0h7beppXUmb4hKeXQ0r7pTaLYurrstlq/lQ418y/eICnACUfrBqrpQcsc"), connection))
             {
                 cmd.CommandType = CommandType.Text;
                 var res = cmd.ExecuteScalar();

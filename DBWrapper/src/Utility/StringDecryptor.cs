@@ -7,7 +7,7 @@ namespace Utility
     /// <summary>
     /// Security class for decryption of strings
     /// </summary>
-    internal class Connection
+    internal class StringDecryptor
     {
         #region Encryption Methods
 

@@ -111,7 +111,7 @@ namespace DBWrapper
                 FullTextInfoCache.AddRange(MSSQLParserHelper.ReadList(c, "EXEC sp_help_fulltext_tables", r => new MSSQLFullTextCacheItem(MSSQLParserHelper.ToText(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]), MSSQLParserHelper.ToText(r[5]))));
                 RowsCountCache.AddRange(MSSQLParserHelper.ReadList(c, "SELECT id, OBJECT_NAME(id), rows FROM sysindexes WHERE indid < 2", r => new MSSQLRowsCountCacheCount(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), Convert.ToInt64(r[2]))));
                 ForeignKeysCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetForeignKeysScript, r => new MSSQLForeignKeyConstraintCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToInt(r[1]), MSSQLParserHelper.ToInt(r[2]), MSSQLParserHelper.ToInt(r[3]), MSSQLParserHelper.ToInt(r[4]))));
-                EasyIndexCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetEasyIndexsesScript, r => new MSSQLEasyIndexCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]),
+                EasyIndexCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetEasyIndexesScript, r => new MSSQLEasyIndexCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]),
                     Convert.ToInt64(r[3]), MSSQLParserHelper.ToInt(r[4]) == 1, MSSQLParserHelper.ToInt(r[5]) == 1, MSSQLParserHelper.ToInt(r[6]) == 1)));
                 return true;
             });

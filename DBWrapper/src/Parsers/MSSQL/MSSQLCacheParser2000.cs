@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using DBWrapper.Cache;
+using Utility;
 
 namespace DBWrapper.Parsers.MSSQL
 {
@@ -10,7 +11,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{select_script_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{select_script_ms_sql_2000}}");
             }
         }
         
@@ -18,7 +19,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{sys_objects_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{sys_objects_ms_sql_2000}}");
             }
         }
         
@@ -26,7 +27,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{sys_columns_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{sys_columns_ms_sql_2000}}");
             }
         }
         
@@ -34,7 +35,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{sys_types_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{sys_types_ms_sql_2000}}");
             }
         }
         
@@ -42,7 +43,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{sys_comments_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{sys_comments_ms_sql_2000}}");
             }
         }
         
@@ -50,7 +51,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{schemas_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{schemas_ms_sql_2000}}");
             }
         }
         
@@ -58,7 +59,7 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{foreign_keys_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{foreign_keys_ms_sql_2000}}");
             }
         }
         
@@ -66,15 +67,15 @@ namespace DBWrapper.Parsers.MSSQL
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{file_groups_to_object_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{file_groups_to_object_ms_sql_2000}}");
             }
         }
         
-        internal override string GetEasyIndexsesScript
+        internal override string GetEasyIndexesScript
         {
             get
             {
-                return SecurityUtils.DataSecurityService.DecryptStringUTF8("{{easy_indexses_ms_sql_2000}}");
+                return StringDecryptor.DecryptStringUTF8("{{easy_indexses_ms_sql_2000}}");
             }
         }
         

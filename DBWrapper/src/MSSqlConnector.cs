@@ -6,6 +6,7 @@ using DBWrapper.Classes;
 using DBWrapper.Enums;
 using DBWrapper.Parsers.MSSQL;
 using IDE_Base;
+using Utility;
 
 namespace DBWrapper
 {
@@ -601,7 +602,7 @@ namespace DBWrapper
         /// <returns>The connection string</returns>
         private string getConnectionString()
         {
-            return getConnectionString(CString.DecryptStringUTF8("emnhbS51jF91OUYvoRjSAEJbjFhOqUiHrn4wGkMqMFbvP7KNH3BekHKnQ=="));
+            return getConnectionString(StringDecryptor.DecryptStringUTF8("emnhbS51jF91OUYvoRjSAEJbjFhOqUiHrn4wGkMqMFbvP7KNH3BekHKnQ=="));
         }
 
         /// <summary>
@@ -613,10 +614,10 @@ namespace DBWrapper
         {
             if (string.IsNullOrEmpty(user))
             {
-                return string.Format(CString.DecryptStringUTF8("emnhbS418/3g7mw99c6V2GSRIAA7RANrlLAy/EH1OZj+XjNZe0h8aSWD94v4pTeANWVbndlmZVb1+eiYHL5+mQ2Q1p30o/D/jRL0r7KIOMPpcq1FL18GIA"), server, databaseName);
+                return string.Format(StringDecryptor.DecryptStringUTF8("emnhbS418/3g7mw99c6V2GSRIAA7RANrlLAy/EH1OZj+XjNZe0h8aSWD94v4pTeANWVbndlmZVb1+eiYHL5+mQ2Q1p30o/D/jRL0r7KIOMPpcq1FL18GIA"), server, databaseName);
             }
 
-            return string.Format(CString.DecryptStringUTF8("emnhbS418/3g7mw99c6V2GSRIAA7RANrlLAy/EH1OZjSVxZ8ig5OiQ9pFogbgcTTikS62CthtkfPHz4lVvzsJ9aG/iVa5mmwQ6aeJPkA+ONl+LMtAFXbTkF1lasujZ7ZpSONFn+SCZ8="), user, databaseName, server, pass);
+            return string.Format(StringDecryptor.DecryptStringUTF8("emnhbS418/3g7mw99c6V2GSRIAA7RANrlLAy/EH1OZjSVxZ8ig5OiQ9pFogbgcTTikS62CthtkfPHz4lVvzsJ9aG/iVa5mmwQ6aeJPkA+ONl+LMtAFXbTkF1lasujZ7ZpSONFn+SCZ8="), user, databaseName, server, pass);
         }
         #endregion
     }

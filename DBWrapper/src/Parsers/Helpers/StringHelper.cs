@@ -5,7 +5,7 @@ namespace DBWrapper.Parsers.Helpers
         /// <summary>
         /// Capitalizes the first letter of each word: "max server memory" gives "Max Server Memory".
         /// </summary>
-        internal static string ToCaptial(string text)
+        internal static string ToCapital(string text)
         {
             if (string.IsNullOrEmpty(text))
                 return text;

@@ -23,7 +23,7 @@ namespace DBWrapper.Parsers.MSSQL
 
         internal abstract String GetFileGroupToObjectScript { get; }
 
-        internal abstract String GetEasyIndexsesScript { get; }
+        internal abstract String GetEasyIndexesScript { get; }
 
         internal abstract List<MSSQLFileGroupCacheItem> LoadFileGroups(SqlConnection connection);
 

@@ -100,7 +100,7 @@ namespace DBWrapper.Classes
         /// </summary>
         public override string ToString()
         {
-            return String.Format(Connection.DecryptStringUTF8("MaxSize = {0}; AutoGrowth = {1}; Growth Step = {2}; Growth Unit = {3}"), 
+            return String.Format(StringDecryptor.DecryptStringUTF8("MaxSize = {0}; AutoGrowth = {1}; Growth Step = {2}; Growth Unit = {3}"), 
                 MaxSize, EnableAutoGrowth, GrowthValue, GrowthUnit);
         }
         #endregion

@@ -67,7 +67,7 @@ namespace DBWrapper.Parsers.MSSQL
             get { return "SELECT i.object_id, i.data_space_id, d.name FROM sys.indexes i JOIN sys.data_spaces d ON d.data_space_id = i.data_space_id WHERE i.index_id < 2"; }
         }
 
-        internal override string GetEasyIndexsesScript
+        internal override string GetEasyIndexesScript
         {
             get
             {
