@@ -6,6 +6,7 @@ using DocGen;
 using DocGen.DataObjects;
 using DocGen.Enums;
 using DocGen.Generators.Word;
+using DocGen.HtmlTree;
 using DocGen.License;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
@@ -56,14 +57,14 @@ namespace SQLDoc.Tests
         [Fact]
         public void TheHtmlHelpersListOnlyCheckedValuesAndEveryCrumb()
         {
-            儽.兞.Style = new DocumentStyle();
+            TreeItemBuilder.Style = new DocumentStyle();
             var values = new List<SelectablePropertyObject> { new SelectablePropertyObject("Collation", "Latin1", true), new SelectablePropertyObject("Owner", "sa", false) };
 
-            string list = 儽.兞.GetNameValueList(values, "Name", "Value");
+            string list = TreeItemBuilder.GetNameValueList(values, "Name", "Value");
             Assert.Contains("Latin1", list);
             Assert.DoesNotContain("Owner", list);
 
-            string crumbs = 儽.兞.GetBreadCrumbs(new[] { new BreadCrumbItem("SRV", "server.html"), new BreadCrumbItem("db1") });
+            string crumbs = TreeItemBuilder.GetBreadCrumbs(new[] { new BreadCrumbItem("SRV", "server.html"), new BreadCrumbItem("db1") });
             Assert.True(crumbs.IndexOf("SRV") < crumbs.IndexOf("db1"));
             Assert.Contains("server.html", crumbs);
         }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using DocGen.Enums;
+using DocGen.Generators.Html;
 using DocGen.Generators.Word;
 using DocGen.License;
 using LanverixBaseLib;
@@ -24,7 +25,7 @@ namespace DocGen
         /// <summary>
         /// The argument the app's GlobalLic starts the licence helper with
         /// </summary>
-        internal static readonly string LicenseHelperArgument = 儿.兡.DecryptStringUTF8("R0c=");
+        internal static readonly string LicenseHelperArgument = StringProtection.StringDecryptor.DecryptStringUTF8("R0c=");
 
         /// <summary>
         /// The program that converts the Word document into a PDF
@@ -42,7 +43,7 @@ namespace DocGen
             try
             {
                 if (args.Length == 1 && args[0] == LicenseHelperArgument)
-                    return 儾.LicenseHost.Run();
+                    return LicenseHost.Run();
                 if (args.Length != 3)
                 {
                     Console.Error.WriteLine("Usage: DocGen <project file> <parameters file> <cover page file>, or DocGen <licence-helper argument>");
@@ -83,7 +84,7 @@ namespace DocGen
                 case EConvertTypes.HTMLUseFrame:
                 case EConvertTypes.HTMLNoFrame:
                     string folder = Path.Combine(parameters.OutputFolder, withTimeStamp(parameters.HTMLSettings.SubFolder, parameters.HTMLSettings.UseTimeStamp));
-                    new 儽.HtmlGenerator(server, coverPage, parameters, folder).Generate();
+                    new HtmlGenerator(server, coverPage, parameters, folder).Generate();
                     break;
                 case EConvertTypes.Word:
                     var settings = parameters.IsPDF ? parameters.PDFSettings : parameters.WordSettings;

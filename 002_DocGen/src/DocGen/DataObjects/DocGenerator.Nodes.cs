@@ -11,8 +11,8 @@ namespace DocGen.DataObjects
 
         private string getTableRightSide(TableItem table)
         {
-            var crumbs = DocGeneratorHelper.TreeView.GetBreadCrumbs(new[] { new BreadCrumbItem(serverName), new BreadCrumbItem(databasesRootName), new BreadCrumbItem(databaseName), new BreadCrumbItem(tablesRootItem.Name), new BreadCrumbItem(table.FullName) });
-            return DocGeneratorHelper.TreeView.GetHead(table.FullName, string.Empty, crumbs) + GetTableBlocks(table);
+            var crumbs = HtmlTree.TreeItemBuilder.GetBreadCrumbs(new[] { new BreadCrumbItem(ServerName), new BreadCrumbItem(DatabasesRootName), new BreadCrumbItem(DatabaseName), new BreadCrumbItem(tablesRootItem.Name), new BreadCrumbItem(table.FullName) });
+            return HtmlTree.TreeItemBuilder.GetHead(table.FullName, string.Empty, crumbs) + GetTableBlocks(table);
         }
     }
 

@@ -6,7 +6,6 @@ using System.IO.IsolatedStorage;
 using LanverixBaseLib;
 using SQLManager.License;
 using System.Diagnostics;
-using 兛 = DocGen.License.LicenseCrypter;
 
 namespace DocGen.License
 {
@@ -14,7 +13,7 @@ namespace DocGen.License
   {
     private int trialDaysLeft;
     private eSQLDocLicenseInfo licenseInfo;
-    private 兛 cryptor;
+    private LicenseCrypter cryptor;
     private string keyFileName;
     private string signFileName;
     private IsolatedStorageFile storage;
@@ -22,27 +21,27 @@ namespace DocGen.License
     private string serialNumber = string.Empty;
     public LicenseChecker()
     {
-      cryptor = 兛.Create();
-      keyFileName = 儿.兡.DecryptStringUTF8("qQ3Y+MIYXGaHr3EEQEL3E2Fwi1HvXrRmJptj");
-      signFileName = 儿.兡.DecryptStringUTF8(@"OOsBvBPNoY51Dt8p/yjin1iKcH6d5zSJA6oy");
+      cryptor = LicenseCrypter.Create();
+      keyFileName = StringProtection.StringDecryptor.DecryptStringUTF8("qQ3Y+MIYXGaHr3EEQEL3E2Fwi1HvXrRmJptj");
+      signFileName = StringProtection.StringDecryptor.DecryptStringUTF8(@"OOsBvBPNoY51Dt8p/yjin1iKcH6d5zSJA6oy");
       storage = IsolatedStorageFile.GetMachineStoreForAssembly();
       loadLicenseInfo();
     }
     private void loadLicenseInfo()
     {
-      Trace.WriteLine(儿.兡.DecryptStringUTF8("TjulkxYX2tTf9aEx5k0lbzxr0VGyE133YS9sBby61tbHH9x5l1E="));
+      Trace.WriteLine(StringProtection.StringDecryptor.DecryptStringUTF8("TjulkxYX2tTf9aEx5k0lbzxr0VGyE133YS9sBby61tbHH9x5l1E="));
       if (storage.FileExists(keyFileName))
       {
         if (storage.FileExists(signFileName))
         {
-          Trace.WriteLine(string.Format(儿.兡.DecryptStringUTF8(@"4lgWnybqtpN0nrqaKtNQTa6m0+il4HJTfQwkTyyk"), keyFileName, signFileName));
+          Trace.WriteLine(string.Format(StringProtection.StringDecryptor.DecryptStringUTF8(@"4lgWnybqtpN0nrqaKtNQTa6m0+il4HJTfQwkTyyk"), keyFileName, signFileName));
           byte[] keyData = readFile(keyFileName);
           byte[] signData = readFile(signFileName);
           foreach (byte b1 in keyData)
           {
             foreach (byte b2 in signData)
             {
-              Trace.WriteLine(string.Format(儿.兡.DecryptStringUTF8(@"t+QoTT255wA2ErKyB08Hmz13YGLx0BTgFnQoFK0pHCwXlFSwhlUVBa1X14WJljzE"), keyData.Length, signData.Length));
+              Trace.WriteLine(string.Format(StringProtection.StringDecryptor.DecryptStringUTF8(@"t+QoTT255wA2ErKyB08Hmz13YGLx0BTgFnQoFK0pHCwXlFSwhlUVBa1X14WJljzE"), keyData.Length, signData.Length));
 
               UniKey installKey = cryptor.Decrypt<UniKey>(keyData);
               KeyInfo keyInfo = cryptor.Decrypt<KeyInfo>(signData);
@@ -50,13 +49,13 @@ namespace DocGen.License
 
               if (isValidClientData(installKey.Bios, installKey.CPU, installKey.HDD, installKey.MachineName, installKey.Motherdoard))
               {
-                Trace.WriteLine(string.Format(儿.兡.DecryptStringUTF8(@"KGCMkURUeK2OZICoDJVB0Un9AF2KNMvckDpT13uVWOCpLHFeUy54KbGuNCCb"), installKey.LicenseCount));
+                Trace.WriteLine(string.Format(StringProtection.StringDecryptor.DecryptStringUTF8(@"KGCMkURUeK2OZICoDJVB0Un9AF2KNMvckDpT13uVWOCpLHFeUy54KbGuNCCb"), installKey.LicenseCount));
 
                 if (installKey.LicenseCount == 10)
                 {
                   if (isValidTrialPeriod(keyInfo))
                   {
-                    Trace.WriteLine(儿.兡.DecryptStringUTF8(@"3VRufpRa+38yMe/fAp6huAx1KqJNqvQOHeNfwThO17vGWu1m4wDs"));
+                    Trace.WriteLine(StringProtection.StringDecryptor.DecryptStringUTF8(@"3VRufpRa+38yMe/fAp6huAx1KqJNqvQOHeNfwThO17vGWu1m4wDs"));
                     licenseInfo = eSQLDocLicenseInfo.Version;
 
                     updateExpiredTime(keyInfo);
@@ -65,7 +64,7 @@ namespace DocGen.License
                   }
                   else
                   {
-                    Trace.WriteLine(儿.兡.DecryptStringUTF8(@"1tixfzgUdL73sseQKXUoQa52ssCrb+IXvFfOzEtP+0a9iHLhLvNSoJnF27fPm8Gbqo/3aJakiVaCtSi0QUCRjEg63pSoUSzDrcAMTFnslWFconhUJq4N"));
+                    Trace.WriteLine(StringProtection.StringDecryptor.DecryptStringUTF8(@"1tixfzgUdL73sseQKXUoQa52ssCrb+IXvFfOzEtP+0a9iHLhLvNSoJnF27fPm8Gbqo/3aJakiVaCtSi0QUCRjEg63pSoUSzDrcAMTFnslWFconhUJq4N"));
                     blockKey(installKey);
                     licenseInfo = eSQLDocLicenseInfo.Expired;
                   }
@@ -81,17 +80,17 @@ namespace DocGen.License
               }
               else
               {
-                Trace.WriteLine(儿.兡.DecryptStringUTF8("UpgGz3ZaxkMkztdRAf/PBKROBgopAFGJFtEJ74A="));
+                Trace.WriteLine(StringProtection.StringDecryptor.DecryptStringUTF8("UpgGz3ZaxkMkztdRAf/PBKROBgopAFGJFtEJ74A="));
                 licenseInfo = eSQLDocLicenseInfo.InValid;
               }
-              Trace.WriteLine(string.Format(儿.兡.DecryptStringUTF8("7M+FEcHPTxqIEuDpY0DRyKhIw8KTu7/RqlkOPlCPUeVkBJI2ivVTcxIKyUdRsOa3t6bSEZQ235PgYyIMvVdTbj1TYbhajul0EnNONvgZXi75jM4E2ktq"), licenseInfo, trialDaysLeft));
+              Trace.WriteLine(string.Format(StringProtection.StringDecryptor.DecryptStringUTF8("7M+FEcHPTxqIEuDpY0DRyKhIw8KTu7/RqlkOPlCPUeVkBJI2ivVTcxIKyUdRsOa3t6bSEZQ235PgYyIMvVdTbj1TYbhajul0EnNONvgZXi75jM4E2ktq"), licenseInfo, trialDaysLeft));
               return;
             }
           }
         }
       }
       licenseInfo = eSQLDocLicenseInfo.InValid;
-      Trace.WriteLine(string.Format(儿.兡.DecryptStringUTF8("7M+FEcHPTxqIEuDpY0DRyKhIw8KTu7/RqlkOPlCPUeVkBJI2ivVTcxIKyUdRsOa3t6bSEZQ235PgYyIMvVdTbj1TYbhajul0EnNONvgZXi75jM4E2ktq"), licenseInfo, trialDaysLeft));
+      Trace.WriteLine(string.Format(StringProtection.StringDecryptor.DecryptStringUTF8("7M+FEcHPTxqIEuDpY0DRyKhIw8KTu7/RqlkOPlCPUeVkBJI2ivVTcxIKyUdRsOa3t6bSEZQ235PgYyIMvVdTbj1TYbhajul0EnNONvgZXi75jM4E2ktq"), licenseInfo, trialDaysLeft));
     }
     private void updateExpiredTime(KeyInfo key)
     {
@@ -184,8 +183,8 @@ namespace DocGen.License
 
     private string getMotherdoardInfo()
     {
-      List<string> infoList = getChapperPropertyValues(儿.兡.DecryptStringUTF8(@"BqTvXg2jRgDh5MQ5PM00ug=="),
-                                                 儿.兡.DecryptStringUTF8(@"v5jqu+y/0kD09cr//w=="));
+      List<string> infoList = getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8(@"BqTvXg2jRgDh5MQ5PM00ug=="),
+                                                 StringProtection.StringDecryptor.DecryptStringUTF8(@"v5jqu+y/0kD09cr//w=="));
       if (infoList != null)
       {
         for (int i = 0; i < infoList.Count; i++)
@@ -204,20 +203,20 @@ namespace DocGen.License
 
     private List<string> getHDDInfo()
     {
-      return getChapperPropertyValues(儿.兡.DecryptStringUTF8(@"57xQ75ZjdO8k5LxMft13Bg=="),
-                                      儿.兡.DecryptStringUTF8(@"FKFI7TB0GNNO1hwV"));
+      return getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8(@"57xQ75ZjdO8k5LxMft13Bg=="),
+                                      StringProtection.StringDecryptor.DecryptStringUTF8(@"FKFI7TB0GNNO1hwV"));
     }
     private List<string> getCPUInfo()
     {
-      return getChapperPropertyValues(儿.兡.DecryptStringUTF8(@"bcIoofsiJ10JDUX03ALIvQ=="),
-                                      儿.兡.DecryptStringUTF8(@"WeY4N+KphEkJxIKd"));
+      return getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8(@"bcIoofsiJ10JDUX03ALIvQ=="),
+                                      StringProtection.StringDecryptor.DecryptStringUTF8(@"WeY4N+KphEkJxIKd"));
     }
     private string getBiosInfo()
     {
       string bios = "dWQkfYzCjfskyfE=";
 
-      List<string> infoList = getChapperPropertyValues(儿.兡.DecryptStringUTF8(bios), 
-                                                       儿.兡.DecryptStringUTF8(@"i5CeV5ALfjTwKV5Tcw=="));
+      List<string> infoList = getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8(bios), 
+                                                       StringProtection.StringDecryptor.DecryptStringUTF8(@"i5CeV5ALfjTwKV5Tcw=="));
       if (infoList != null)
       {
         for (int i = 0; i < infoList.Count; i++)

@@ -11,17 +11,17 @@ namespace DocGen.License
         /// <summary>
         /// Пароль для получения ключа.
         /// </summary>
-        private readonly string keyPassword = 儿.兡.DecryptStringUTF8("vM80f/SW7UxU22u1bLVeZR627Vk60iKz2kfLAjmTtWI=");
+        private readonly string keyPassword = StringProtection.StringDecryptor.DecryptStringUTF8("vM80f/SW7UxU22u1bLVeZR627Vk60iKz2kfLAjmTtWI=");
 
         /// <summary>
         /// Соль для получения ключа.
         /// </summary>
-        private readonly string keySalt = 儿.兡.DecryptStringUTF8("IXWQWai0MQmG");
+        private readonly string keySalt = StringProtection.StringDecryptor.DecryptStringUTF8("IXWQWai0MQmG");
 
         /// <summary>
         /// вектор инициалиации.
         /// </summary>
-        private readonly string initVector = 儿.兡.DecryptStringUTF8("99ruL6ykJssnNhUhn2q4ZA==");
+        private readonly string initVector = StringProtection.StringDecryptor.DecryptStringUTF8("99ruL6ykJssnNhUhn2q4ZA==");
 
         protected LicenseCrypter()
         {
@@ -83,7 +83,7 @@ namespace DocGen.License
             return Encoding.UTF8.GetString(
                 plainTextBytes,
                 0,
-                byteCount).TrimEnd(儿.兡.DecryptString("mPmK").ToCharArray());
+                byteCount).TrimEnd(StringProtection.StringDecryptor.DecryptString("mPmK").ToCharArray());
         }
     }
 }

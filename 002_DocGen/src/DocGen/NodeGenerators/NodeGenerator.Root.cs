@@ -16,14 +16,14 @@ namespace DocGen.NodeGenerators
             if (items.Length == 0)
                 return string.Empty;
 
-            string content = 儽.兞.GetTreeRowItem(儽.兞.NodeIndex, root.Name, string.Empty, string.Empty, true) + 儽.兞.PointsSectionStart();
-            儽.兞.NodeIndex++;
+            string content = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, root.Name, string.Empty, string.Empty, true) + HtmlTree.TreeItemBuilder.PointsSectionStart();
+            HtmlTree.TreeItemBuilder.NodeIndex++;
             foreach (var item in items)
             {
                 content += generateForItem(item);
-                儽.兞.NodeIndex++;
+                HtmlTree.TreeItemBuilder.NodeIndex++;
             }
-            return content + 儽.兞.PointsSectionFinish();
+            return content + HtmlTree.TreeItemBuilder.PointsSectionFinish();
         }
 
         /// <summary>
@@ -35,9 +35,9 @@ namespace DocGen.NodeGenerators
             if (string.IsNullOrEmpty(inner))
                 return string.Empty;
 
-            string content = 儽.兞.GetTreeRowItem(儽.兞.NodeIndex, name, string.Empty, string.Empty, true) + 儽.兞.PointsSectionStart();
-            儽.兞.NodeIndex++;
-            return content + inner + 儽.兞.PointsSectionFinish();
+            string content = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, name, string.Empty, string.Empty, true) + HtmlTree.TreeItemBuilder.PointsSectionStart();
+            HtmlTree.TreeItemBuilder.NodeIndex++;
+            return content + inner + HtmlTree.TreeItemBuilder.PointsSectionFinish();
         }
 
         /// <summary>
@@ -48,40 +48,40 @@ namespace DocGen.NodeGenerators
         {
             string content = string.Empty;
             if (table.IsIncludeDescription && table.Description != null && !string.IsNullOrEmpty((string)table.Description.Value))
-                content += 儽.兞.GetDescriptionBlock(table.Description);
+                content += HtmlTree.TreeItemBuilder.GetDescriptionBlock(table.Description);
             if (table.IsIncludeProperties)
-                content += 儽.兞.GetBlock(table.ExpanderPropertiesName, 儽.兞.GetNameValueList(table.Properties, table.ColumnHeaderName, table.ColumnHeaderValue), true, 10);
+                content += HtmlTree.TreeItemBuilder.GetBlock(table.ExpanderPropertiesName, HtmlTree.TreeItemBuilder.GetNameValueList(table.Properties, table.ColumnHeaderName, table.ColumnHeaderValue), true, 10);
             if (table.IsIncludeColumns && table.Columns.Count > 0)
             {
-                string rows = 儽.兞.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderType, table.ColumnHeaderMaxLength, table.ColumnHeaderSize, table.ColumnHeaderIsNullable, table.ColumnHeaderDefault, table.ColumnHeaderBoundDefault, table.ColumnHeaderDescription });
+                string rows = HtmlTree.TreeItemBuilder.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderType, table.ColumnHeaderMaxLength, table.ColumnHeaderSize, table.ColumnHeaderIsNullable, table.ColumnHeaderDefault, table.ColumnHeaderBoundDefault, table.ColumnHeaderDescription });
                 foreach (var c in table.Columns)
-                    rows += 儽.兞.GetTableRow(new string[] { c.Name, c.Type, c.MaxLength.ToString(), c.Size.ToString(), c.IsNullable.ToString(), c.Default, c.BoundDefault, c.Description.Value });
-                content += 儽.兞.GetBlock(table.ExpanderColumns, rows, true, 10);
+                    rows += HtmlTree.TreeItemBuilder.GetTableRow(new string[] { c.Name, c.Type, c.MaxLength.ToString(), c.Size.ToString(), c.IsNullable.ToString(), c.Default, c.BoundDefault, c.Description.Value });
+                content += HtmlTree.TreeItemBuilder.GetBlock(table.ExpanderColumns, rows, true, 10);
             }
             if (table.IsIncludeIndexes && table.Indexes.Count > 0)
             {
-                string rows = 儽.兞.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderColumn, table.ColumnHeaderIsUnique, table.ColumnHeaderIsClustered, table.ColumnHeaderIsPrimary, table.ColumnHeaderDescription });
+                string rows = HtmlTree.TreeItemBuilder.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderColumn, table.ColumnHeaderIsUnique, table.ColumnHeaderIsClustered, table.ColumnHeaderIsPrimary, table.ColumnHeaderDescription });
                 foreach (var i in table.Indexes)
-                    rows += 儽.兞.GetTableRow(new string[] { i.Name, i.Column, i.IsUnique.ToString(), i.IsClustered.ToString(), i.IsPrimary.ToString(), i.Description.Value });
-                content += 儽.兞.GetBlock(table.ExpanderIndexes, rows, true, 10);
+                    rows += HtmlTree.TreeItemBuilder.GetTableRow(new string[] { i.Name, i.Column, i.IsUnique.ToString(), i.IsClustered.ToString(), i.IsPrimary.ToString(), i.Description.Value });
+                content += HtmlTree.TreeItemBuilder.GetBlock(table.ExpanderIndexes, rows, true, 10);
             }
             if (table.IsIncludeTriggers && table.Triggers.Count > 0)
             {
-                string rows = 儽.兞.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderAction, table.ColumnHeaderANSINullsON, table.ColumnHeaderQuotedIdentifierON, table.ColumnHeaderDescription });
+                string rows = HtmlTree.TreeItemBuilder.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderAction, table.ColumnHeaderANSINullsON, table.ColumnHeaderQuotedIdentifierON, table.ColumnHeaderDescription });
                 foreach (var t in table.Triggers)
-                    rows += 儽.兞.GetTableRow(new string[] { t.Name, t.Action.ToString(), t.ANSINullsON.ToString(), t.QuotedIdentifierON.ToString(), t.Description.Value });
-                content += 儽.兞.GetBlock(table.ExpanderTriggers, rows, true, 10);
+                    rows += HtmlTree.TreeItemBuilder.GetTableRow(new string[] { t.Name, t.Action.ToString(), t.ANSINullsON.ToString(), t.QuotedIdentifierON.ToString(), t.Description.Value });
+                content += HtmlTree.TreeItemBuilder.GetBlock(table.ExpanderTriggers, rows, true, 10);
             }
             if (table.IsIncludeForeignKeys && table.ForeignKeys.Count > 0)
             {
-                string rows = 儽.兞.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderColumn, table.ColumnHeaderConnectedTable, table.ColumnHeaderConnectedColumn, table.ColumnHeaderDescription });
+                string rows = HtmlTree.TreeItemBuilder.GetTableRow(true, new string[] { table.ColumnHeaderName, table.ColumnHeaderColumn, table.ColumnHeaderConnectedTable, table.ColumnHeaderConnectedColumn, table.ColumnHeaderDescription });
                 foreach (var k in table.ForeignKeys)
-                    rows += 儽.兞.GetTableRow(new string[] { k.Name, k.Column, k.ConnectedTable, k.ConnectedColumn, k.Description.Value });
-                content += 儽.兞.GetBlock(table.ExpanderForeignKeys, rows, true, 10);
+                    rows += HtmlTree.TreeItemBuilder.GetTableRow(new string[] { k.Name, k.Column, k.ConnectedTable, k.ConnectedColumn, k.Description.Value });
+                content += HtmlTree.TreeItemBuilder.GetBlock(table.ExpanderForeignKeys, rows, true, 10);
             }
             if (table.IsIncludeSQLScript)
-                content += 儽.兞.GetSQLScriptBlock(table.ExpanderSQLScript, table.SQLScript);
-            return content + 儽.兞.GetFooter();
+                content += HtmlTree.TreeItemBuilder.GetSQLScriptBlock(table.ExpanderSQLScript, table.SQLScript);
+            return content + HtmlTree.TreeItemBuilder.GetFooter();
         }
     }
 

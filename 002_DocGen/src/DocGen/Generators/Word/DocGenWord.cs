@@ -2,7 +2,7 @@ using DocumentFormat.OpenXml.Wordprocessing;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using System.Collections.Generic;
 using System.Drawing;
-using 免 = DocGen.DocumentStructs.FooterText;
+using DocGen.DocumentStructs;
 
 namespace DocGen.Generators.Word
 {
@@ -12,44 +12,9 @@ namespace DocGen.Generators.Word
 		{
 		}
 
-		private static bool IsChecked1(BaseTreeViewItem x)
+		private static bool IsChecked(BaseTreeViewItem x)
 		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked2(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked3(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked4(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked5(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked6(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked7(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
-		}
-
-		private static bool IsChecked8(BaseTreeViewItem x)
-		{
-			return ((BaseItem)x).IsChecked;
+			return x.IsChecked;
 		}
 
 		private static string GetRootName(BaseTreeViewRoot x)
@@ -63,7 +28,7 @@ namespace DocGen.Generators.Word
 
 		private static List<WordImage> images = new List<WordImage>();
 
-		public static string GraphicDataUri = 儿.兡.DecryptStringUTF8(new byte[]
+		public static string GraphicDataUri = StringProtection.StringDecryptor.DecryptStringUTF8(System.Convert.ToBase64String(new byte[]
 		{
 			104,
 			116,
@@ -121,7 +86,7 @@ namespace DocGen.Generators.Word
 			117,
 			114,
 			101
-		});
+		}));
 
 		private sealed class ImageEmbedMatcher
 		{
@@ -181,7 +146,7 @@ namespace DocGen.Generators.Word
 
 	internal class FooterSettings
 	{
-		public 免 FooterText
+		public FooterText FooterText
 		{
 			get
 			{
@@ -245,32 +210,32 @@ namespace DocGen.Generators.Word
 		{
 		}
 
-		public FooterSettings(免 footerText) : this(false, string.Empty, string.Empty, JustificationValues.Right, footerText)
+		public FooterSettings(FooterText footerText) : this(false, string.Empty, string.Empty, JustificationValues.Right, footerText)
 		{
 		}
 
-		public FooterSettings(JustificationValues pageNumberAligment) : this(string.Empty, string.Empty, pageNumberAligment)
+		public FooterSettings(JustificationValues pageNumberAlignment) : this(string.Empty, string.Empty, pageNumberAlignment)
 		{
 		}
 
-		public FooterSettings(string preffixTex, string betweenText) : this(preffixTex, betweenText, JustificationValues.Right)
+		public FooterSettings(string prefixText, string betweenText) : this(prefixText, betweenText, JustificationValues.Right)
 		{
 		}
 
-		public FooterSettings(string preffixTex, string betweenText, JustificationValues pageNumberAligment) : this(true, preffixTex, betweenText, pageNumberAligment, null)
+		public FooterSettings(string prefixText, string betweenText, JustificationValues pageNumberAlignment) : this(true, prefixText, betweenText, pageNumberAlignment, null)
 		{
 		}
 
-		public FooterSettings(bool showPageNumber, string preffixTex, string betweenText, JustificationValues pageNumberAligment, 免 footerText)
+		public FooterSettings(bool showPageNumber, string prefixText, string betweenText, JustificationValues pageNumberAlignment, FooterText footerText)
 		{
 			ShowPageNumber = showPageNumber;
-			PrefixText = preffixTex;
+			PrefixText = prefixText;
 			BetweenText = betweenText;
-			PageNumberAlignment = pageNumberAligment;
+			PageNumberAlignment = pageNumberAlignment;
 			FooterText = footerText;
 		}
 
-		private 免 footerText;
+		private FooterText footerText;
 
 		private string prefixText;
 

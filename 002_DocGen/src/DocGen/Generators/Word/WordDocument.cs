@@ -52,7 +52,7 @@ namespace DocGen.Generators.Word
             TableCell cell = new TableCell();
 
             TableCellProperties Prop = new TableCellProperties();
-            TableCellWidth TableCellWidth3 = new TableCellWidth() { Width = 儿.兡.DecryptStringUTF8("zjY="), Type = TableWidthUnitValues.Pct };
+            TableCellWidth TableCellWidth3 = new TableCellWidth() { Width = StringProtection.StringDecryptor.DecryptStringUTF8("zjY="), Type = TableWidthUnitValues.Pct };
             NoWrap NoWrap1 = new NoWrap() { Val = OnOffOnlyValues.On };
             Prop.Append(TableCellWidth3);
             Prop.Append(NoWrap1);

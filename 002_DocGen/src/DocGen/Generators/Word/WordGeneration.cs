@@ -19,20 +19,20 @@ namespace DocGen.Generators.Word
         private static string getContentLinkId()
         {
             secondCounter++;// as this is a content link create a link name
-            return string.Format( 儿.兡.DecryptStringUTF8("dniaddUIQlzPUu4="), secondCounter );
+            return string.Format( StringProtection.StringDecryptor.DecryptStringUTF8("dniaddUIQlzPUu4="), secondCounter );
         }
 
         private static void InsertTitlePage( List<OpenXmlElement> wordDocumentParts, SQLManager.SQLDocClasses.TreeViewObjects.RootItems.ServerRootItem serverRootItem,
                     SQLManager.SQLDocClasses.TreeViewObjects.RootItems.CoverPageRootItem coverPage, SQLManager.DocGenClasses.DocGenParameterModel parameters)
         {
             wordDocumentParts.Add( createParagraph( coverPage.RootName, new ParagraphProperties(
-                getStyle( 儿.兡.DecryptStringUTF8("") ),
+                getStyle( StringProtection.StringDecryptor.DecryptStringUTF8("") ),
                 createJustification( JustificationValues.Left ),
                 createSpacing( 4000, 200 )
                 ) ) );
 
             wordDocumentParts.Add( createParagraph( getDatabases( serverRootItem ), new ParagraphProperties(
-                getStyle( 儿.兡.DecryptStringUTF8("") ),
+                getStyle( StringProtection.StringDecryptor.DecryptStringUTF8("") ),
                 createJustification( 	JustificationValues.Left ),
                 createSpacing( 200, 200 )
                 ) ) );
@@ -61,7 +61,7 @@ namespace DocGen.Generators.Word
 
             returnElement = new Paragraph( new DocumentFormat.OpenXml.OpenXmlElement[] 
             { new Run( new OpenXmlElement[] {
-                GetImage2( imageWidth, 儿.兡.DecryptStringUTF8("") ) } ) } );
+                GetImage( imageWidth, StringProtection.StringDecryptor.DecryptStringUTF8("") ) } ) } );
 
             return returnElement;
         }

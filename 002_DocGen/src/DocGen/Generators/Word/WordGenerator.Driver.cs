@@ -41,7 +41,7 @@ namespace DocGen.Generators.Word
                 if (coverPage.ProjectLogo != null)
                 {
                     // the logo's image part, under the relationship name InsertAProjectLogo looks it up by
-                    string embed = 儿.兡.DecryptStringUTF8("");
+                    string embed = StringProtection.StringDecryptor.DecryptStringUTF8("");
                     byte[] logo = coverPage.ProjectLogoSerialized;
                     document.MainDocumentPart.AddImagePart(ImagePartType.Jpeg, embed).FeedData(new MemoryStream(logo));
                     images.Add(new WordImage(new Bitmap(new MemoryStream(logo)), embed));
@@ -108,18 +108,18 @@ namespace DocGen.Generators.Word
             if (database.IsIncludeFileGroups && database.FileGroups.Count > 0)
                 parts.Add(getFileGroupsTable(database.FileGroups, "Name", "Files", "Size (MB)", "Read only", "Default"));
 
-            foreach (TableItem table in database.TablesRoot.Items.Where(IsChecked1))
+            foreach (TableItem table in database.TablesRoot.Items.Where(IsChecked))
                 addObject(parts, table, table.IsIncludeColumns ? columnsTable(table.Columns) : null, table.IsIncludeIndexes ? indexesTable(table.Indexes) : null);
-            foreach (ViewItem view in database.ViewsRoot.Items.Where(IsChecked2))
+            foreach (ViewItem view in database.ViewsRoot.Items.Where(IsChecked))
                 addObject(parts, view, view.IsIncludeColumns ? columnsTable(view.Columns) : null, view.IsIncludeIndexes ? indexesTable(view.Indexes) : null);
-            foreach (StoredProcedureItem procedure in database.ProgrammabilityRoot.StoredProceduresRoot.Items.Where(IsChecked3))
+            foreach (StoredProcedureItem procedure in database.ProgrammabilityRoot.StoredProceduresRoot.Items.Where(IsChecked))
                 addObject(parts, procedure, procedure.IsIncludeParameters ? getSPParametersTable(procedure.Parameters, "Name", "Type", "Mode") : null);
-            foreach (FunctionItem function in database.ProgrammabilityRoot.FunctionsRoot.Items.Where(IsChecked4))
+            foreach (FunctionItem function in database.ProgrammabilityRoot.FunctionsRoot.Items.Where(IsChecked))
                 addObject(parts, function, function.IsIncludeParameters ? getSPParametersTable(function.Parameters.Cast<StoredProcedureParameter>().ToList(), "Name", "Type", "Mode") : null);
-            foreach (var item in database.ProgrammabilityRoot.DefaultsRoot.Items.Where(IsChecked5)
-                .Concat(database.SecurityRoot.UsersRoot.Items.Where(IsChecked6))
-                .Concat(database.SecurityRoot.RolesRoot.Items.Where(IsChecked7))
-                .Concat(database.SecurityRoot.SchemasRoot.Items.Where(IsChecked8)))
+            foreach (var item in database.ProgrammabilityRoot.DefaultsRoot.Items.Where(IsChecked)
+                .Concat(database.SecurityRoot.UsersRoot.Items.Where(IsChecked))
+                .Concat(database.SecurityRoot.RolesRoot.Items.Where(IsChecked))
+                .Concat(database.SecurityRoot.SchemasRoot.Items.Where(IsChecked)))
                 addObject(parts, item);
         }
     }

@@ -46,7 +46,7 @@ namespace DocGen.Generators.Word
     /// <summary>
     /// Headings that the table of contents links to
     /// </summary>
-    internal static class 兆
+    internal static class ContentHeadings
     {
         /// <summary>
         /// A heading paragraph in the style styleId, marked by a bookmark named contentLinkId
@@ -80,7 +80,7 @@ namespace DocGen.Generators.Word
         /// <summary>
         /// The picture registered under embed, width pixels wide; an empty text where none is
         /// </summary>
-        private static OpenXmlElement GetImage2(int width, string embed)
+        private static OpenXmlElement GetImage(int width, string embed)
         {
             WordImage image = images.FirstOrDefault(new ImageEmbedMatcher { Embed = embed }.Matches);
             if (image == null || image.Image == null)

@@ -1,4 +1,4 @@
-namespace 儽
+namespace DocGen.Generators.Html
 {
     using System.IO;
     using SQLManager.Enums;
@@ -11,9 +11,9 @@ namespace 儽
         /// </summary>
         internal void Generate()
         {
-            兞.Style = this.parameters.Style;
-            兞.CoverPage = this.coverPage;
-            兞.NodeIndex = 1;
+            HtmlTree.TreeItemBuilder.Style = this.parameters.Style;
+            HtmlTree.TreeItemBuilder.CoverPage = this.coverPage;
+            HtmlTree.TreeItemBuilder.NodeIndex = 1;
             Directory.CreateDirectory(this.outputFolder);
             this.exportImages();
             if (this.parameters.ConvertType == EConvertTypes.HTMLUseFrame)

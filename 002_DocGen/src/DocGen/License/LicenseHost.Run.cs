@@ -1,4 +1,4 @@
-namespace 儾
+namespace DocGen.License
 {
     using System.Threading;
     using DocGen.Enums;

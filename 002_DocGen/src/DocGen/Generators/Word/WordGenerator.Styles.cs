@@ -40,7 +40,7 @@ namespace DocGen.Generators.Word
             SdtBlock sdtb = new SdtBlock();
             SdtContentBlock scb = new SdtContentBlock();
 
-            Paragraph par1 = new Paragraph() { RsidParagraphAddition = 儿.兡.DecryptStringUTF8(""), RsidRunAdditionDefault = 儿.兡.DecryptStringUTF8("gLkiy0WkJgKa") };
+            Paragraph par1 = new Paragraph() { RsidParagraphAddition = StringProtection.StringDecryptor.DecryptStringUTF8(""), RsidRunAdditionDefault = StringProtection.StringDecryptor.DecryptStringUTF8("gLkiy0WkJgKa") };
 
             par1.Append(new Run(new OpenXmlElement[] { new Break { Type = Value } }));
             scb.Append(new OpenXmlElement[] {par1});
@@ -105,7 +105,7 @@ namespace DocGen.Generators.Word
 
         private static string getDatabases(ServerRootItem serverRootItem)
         {
-            string v = 儿.兡.DecryptStringUTF8("vysh");
+            string v = StringProtection.StringDecryptor.DecryptStringUTF8("vysh");
             return string.Join(v, from t in serverRootItem.CheckedDatabases select t.Name);
         }
     }

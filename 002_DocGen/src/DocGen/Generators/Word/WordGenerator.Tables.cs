@@ -54,7 +54,7 @@ namespace DocGen.Generators.Word
             
             TableRow tableRow1 = new TableRow();
             
-            TableCell tableCell1 = createCell(GetImage2(24, Image), 0, TableWidthUnitValues.Pct, 200, 100, 200, 200, "", OnOffOnlyValues.Off); 
+            TableCell tableCell1 = createCell(GetImage(24, Image), 0, TableWidthUnitValues.Pct, 200, 100, 200, 200, "", OnOffOnlyValues.Off); 
 
             TableCell tableCell2 = createContentCell(Header, 1, TableWidthUnitValues.Pct, 100,400, 300, 200, "", OnOffOnlyValues.Off,ContentLinkId,LinkStyleId);
 
@@ -76,7 +76,7 @@ namespace DocGen.Generators.Word
             tableCellProperties1.Append(new OpenXmlElement[] { tableCellWidth1 });
             tableCellProperties1.Append(new OpenXmlElement[] { noWrap1 });
 
-            Paragraph paragraph1 = 兆.InsertHeading(text, ContentLinkId, getBookmarkId(), LinkStyleId, Before, After);
+            Paragraph paragraph1 = ContentHeadings.InsertHeading(text, ContentLinkId, getBookmarkId(), LinkStyleId, Before, After);
 
             ParagraphProperties paragraphProperties1 = paragraph1.ParagraphProperties;
 
@@ -118,7 +118,7 @@ namespace DocGen.Generators.Word
             if (!string.IsNullOrEmpty(coverPage.ServerName))
             {
                 TableRow tableRow1 = new TableRow() { RsidTableRowAddition = "00A42520" };
-                TableCell tableCell1 = createGrayCell(儿.兡.DecryptStringUTF8("LFAJcNB6VA=="));
+                TableCell tableCell1 = createGrayCell(StringProtection.StringDecryptor.DecryptStringUTF8("LFAJcNB6VA=="));
                 TableCell tableCell2 = createBasicCell(coverPage.ServerName);
 
                 tableRow1.Append(tableCell1);
@@ -139,7 +139,7 @@ namespace DocGen.Generators.Word
             if (!string.IsNullOrEmpty(coverPage.CreateDateFormated))
             {
                 TableRow tableRow1 = new TableRow() { RsidTableRowAddition = "00A42520" };
-                TableCell tableCell1 = createGrayCell(儿.兡.DecryptStringUTF8("3ki4RT5VpEQ="));
+                TableCell tableCell1 = createGrayCell(StringProtection.StringDecryptor.DecryptStringUTF8("3ki4RT5VpEQ="));
                 TableCell tableCell2 = createBasicCell(coverPage.CreateDateFormated);
 
                 tableRow1.Append(tableCell1);
@@ -154,11 +154,11 @@ namespace DocGen.Generators.Word
         }
         private static TableCell createGrayCell(string text)
         {
-            return createCell(new Text(text), 0, TableWidthUnitValues.Auto, 100, 0, 0, 0, 儿.兡.DecryptStringUTF8("uoT8cdYKVP9lCMy+rCY="), OnOffOnlyValues.Off);
+            return createCell(new Text(text), 0, TableWidthUnitValues.Auto, 100, 0, 0, 0, StringProtection.StringDecryptor.DecryptStringUTF8("uoT8cdYKVP9lCMy+rCY="), OnOffOnlyValues.Off);
         }
         private static TableCell createBasicCell(string text)
         {
-            return createCell(new Text(text), 0, TableWidthUnitValues.Auto, 100, 0, 0, 0, 儿.兡.DecryptStringUTF8("rmezFGT0UJjfzaCEdkTe"), OnOffOnlyValues.Off);
+            return createCell(new Text(text), 0, TableWidthUnitValues.Auto, 100, 0, 0, 0, StringProtection.StringDecryptor.DecryptStringUTF8("rmezFGT0UJjfzaCEdkTe"), OnOffOnlyValues.Off);
         }
         private static TableCell createCell(OpenXmlElement item, int Width, TableWidthUnitValues Type, int Left, int Right, int Before, int After, string styleId, OnOffOnlyValues NoWrap)
         {
