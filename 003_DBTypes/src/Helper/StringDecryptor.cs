@@ -28,11 +28,11 @@ namespace DBTypes.Helper
                     array2[i] = array[i + 1];
                     // Each step mixes in the previous decoded byte, so one corrupted byte garbles
                     // everything after it.
-                    a = (a * 4343255u + (uint)b2 + 5235457u) % 4294967294u;
-                    b = (b * 5354354u + (uint)b2 + 22646641u) % 4294967294u;
+                    a = (a * 4343255u + b2 + 5235457u) % 4294967294u;
+                    b = (b * 5354354u + b2 + 22646641u) % 4294967294u;
                     // Subtract then XOR must stay in this order to undo the encoder.
-                    array2[i] = (byte)((int)array2[i] - (int)(byte)b);
-                    array2[i] = (byte)((int)array2[i] ^ (int)(byte)a);
+                    array2[i] = (byte)(array2[i] - (byte)b);
+                    array2[i] = (byte)(array2[i] ^ (byte)a);
                     b2 = array2[i];
                 }
                 // Output is UTF-16, so the decoded length must be even for a clean result.
@@ -59,10 +59,10 @@ namespace DBTypes.Helper
                 for (int i = 0; i < array2.Length; i++)
                 {
                     array2[i] = array[i + 1];
-                    a = (a * 4343255u + (uint)b2 + 5235457u) % 4294967294u;
-                    b = (b * 5354354u + (uint)b2 + 22646641u) % 4294967294u;
-                    array2[i] = (byte)((int)array2[i] - (int)(byte)b);
-                    array2[i] = (byte)((int)array2[i] ^ (int)(byte)a);
+                    a = (a * 4343255u + b2 + 5235457u) % 4294967294u;
+                    b = (b * 5354354u + b2 + 22646641u) % 4294967294u;
+                    array2[i] = (byte)(array2[i] - (byte)b);
+                    array2[i] = (byte)(array2[i] ^ (byte)a);
                     b2 = array2[i];
                 }
                 return Encoding.UTF8.GetString(array2);
