@@ -52,9 +52,9 @@ namespace LoggerManager
             return CreateSectionPrivate(Name, eWriteFormats.LongFormat, eFileInterval.PerDay, WriteMode, 100);
         }
 
-        public static Section CreateSection(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLenght)
+        public static Section CreateSection(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLength)
         {
-            return CreateSectionPrivate(Name, WriteFormat, FileInterval, WriteMode, PageLenght);
+            return CreateSectionPrivate(Name, WriteFormat, FileInterval, WriteMode, PageLength);
         }
         #endregion
 
@@ -68,9 +68,9 @@ namespace LoggerManager
             Directory = Path;
         }
 
-        private static Section CreateSectionPrivate(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLenght)
+        private static Section CreateSectionPrivate(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLength)
         {
-            return Section.Create(Name, WriteFormat, FileInterval, WriteMode, PageLenght);
+            return Section.Create(Name, WriteFormat, FileInterval, WriteMode, PageLength);
         }
 
         public static void Write(string Section, string Message)

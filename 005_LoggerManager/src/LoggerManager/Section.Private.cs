@@ -8,13 +8,13 @@ namespace LoggerManager
     public partial class Section
     {
         #region Constructor
-        protected Section(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLenght)
+        protected Section(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLength)
         {
             this.Name = Name;
             this.WriteFormat = WriteFormat;
             this.FileInterval = FileInterval;
             this.WriteMode = WriteMode;
-            this.PageLenght = PageLenght;
+            this.PageLength = PageLength;
             separatorFormat = "---------- {0} ----------";
             blockFormat = "========== {0} ==========";
             blocks = new List<Block>();
@@ -46,7 +46,7 @@ namespace LoggerManager
         {
             lock (messageLocker)
             {
-                if (messages.Count == 0 || (!Force && messages.Count < PageLenght))
+                if (messages.Count == 0 || (!Force && messages.Count < PageLength))
                     return;
 
                 AppendLines(FullPath, messages);

@@ -25,7 +25,7 @@ namespace LoggerManager
     ///     PerHour - Different name for each hour
     ///     PerDay - Different name for each day ( Default )
     ///     SingleFile - Single file named after the section
-    /// PageLenght
+    /// PageLength
     /// 
     /// Usage:
     /// using( Section myLog = Logger.CreateSection(***) )
@@ -50,14 +50,14 @@ namespace LoggerManager
         private eWriteFormats writeFormat;
         private eFileInterval fileInterval;
         private eWriteModes writeMode;
-        private int pageLenght;
+        private int pageLength;
         internal static object FileWriteLocker = new object();
         #endregion
 
         #region Internal Methods
-        internal static Section Create(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLenght)
+        internal static Section Create(string Name, eWriteFormats WriteFormat, eFileInterval FileInterval, eWriteModes WriteMode, int PageLength)
         {
-            return new Section(Name, WriteFormat, FileInterval, WriteMode, PageLenght);
+            return new Section(Name, WriteFormat, FileInterval, WriteMode, PageLength);
         }
         #endregion
 
@@ -146,15 +146,15 @@ namespace LoggerManager
             }
         }
 
-        public int PageLenght
+        public int PageLength
         {
             get
             {
-                return pageLenght;
+                return pageLength;
             }
             private set
             {
-                pageLenght = value;
+                pageLength = value;
             }
         }
 
