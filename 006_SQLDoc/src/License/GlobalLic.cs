@@ -10,7 +10,6 @@ using System.Linq;
 using System.Management;
 using System.Threading;
 using System.Xml.Serialization;
-using 兂 = SQLDoc.License.LicenseKey;
 
 namespace SQLDoc.License
 {
@@ -18,7 +17,7 @@ namespace SQLDoc.License
     {
         int licenseCount;
         eSQLDocLicenseInfo licenseInfo;
-        兂 crypter;
+        LicenseKey crypter;
         string keyFileName;
         string keyInfoFileName;
         IsolatedStorageFile storage;
@@ -26,9 +25,9 @@ namespace SQLDoc.License
 
         public GlobalLic()
         {
-            crypter = 兂.Create();
-            keyFileName = 儺.兄.DecryptStringUTF8("oIHyUv3wmzg8UDQCGYGIRF7i5pp4VfnWJ/OvrZ0V7h4=");
-            keyInfoFileName = 儺.兄.DecryptStringUTF8("xIgR572AWIhMG0au");
+            crypter = LicenseKey.Create();
+            keyFileName = StringProtection.StringDecryptor.DecryptStringUTF8("oIHyUv3wmzg8UDQCGYGIRF7i5pp4VfnWJ/OvrZ0V7h4=");
+            keyInfoFileName = StringProtection.StringDecryptor.DecryptStringUTF8("xIgR572AWIhMG0au");
             storage = IsolatedStorageFile.GetMachineStoreForAssembly();
 
             LoadLicenseInfo();
@@ -122,8 +121,8 @@ namespace SQLDoc.License
 
         private string getMotherdoardInfo()
         {
-            var id = 儺.兄.DecryptStringUTF8("UqTrYmEPMow1kCBFSNnoDg==");
-            var result = getChapperPropertyValues(id, 儺.兄.DecryptStringUTF8("zEh2bIUBT8z6XsEq"));
+            var id = StringProtection.StringDecryptor.DecryptStringUTF8("UqTrYmEPMow1kCBFSNnoDg==");
+            var result = getChapperPropertyValues(id, StringProtection.StringDecryptor.DecryptStringUTF8("zEh2bIUBT8z6XsEq"));
 
             if (result != null && result.Count > 0)
             {
@@ -140,17 +139,17 @@ namespace SQLDoc.License
 
         private List<string> getHDDInfo()
         {
-            return getChapperPropertyValues(儺.兄.DecryptStringUTF8("U39fuuLtCid4V8ixGoxSCQ=="), 儺.兄.DecryptStringUTF8("DZAwRT5t1JIeK5A13Q=="));
+            return getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8("U39fuuLtCid4V8ixGoxSCQ=="), StringProtection.StringDecryptor.DecryptStringUTF8("DZAwRT5t1JIeK5A13Q=="));
         }
 
         private List<string> getCPUInfo()
         {
-            return getChapperPropertyValues(儺.兄.DecryptStringUTF8("8p+ZruiW2KprAK3Mb/utGg=="), 儺.兄.DecryptStringUTF8("zEh2bIUBT8z6XsEq"));
+            return getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8("8p+ZruiW2KprAK3Mb/utGg=="), StringProtection.StringDecryptor.DecryptStringUTF8("zEh2bIUBT8z6XsEq"));
         }
 
         private string getBiosInfo()
         {
-            var result = getChapperPropertyValues(儺.兄.DecryptStringUTF8("RaQ0zVxyHUtUGUE="), 儺.兄.DecryptStringUTF8("DZAwRT5t1JIeK5A13Q=="));
+            var result = getChapperPropertyValues(StringProtection.StringDecryptor.DecryptStringUTF8("RaQ0zVxyHUtUGUE="), StringProtection.StringDecryptor.DecryptStringUTF8("DZAwRT5t1JIeK5A13Q=="));
 
             if (result != null && result.Count > 0)
             {
@@ -197,8 +196,8 @@ namespace SQLDoc.License
 
                 writeFile(key2, keyInfoFileName);
 
-                ProcessStartInfo psi = new ProcessStartInfo(儺.兄.DecryptStringUTF8("rDIHi7la1ohuW3Y3MNTKgw=="));
-                psi.Arguments = 儺.兄.DecryptStringUTF8("R0c=");
+                ProcessStartInfo psi = new ProcessStartInfo(StringProtection.StringDecryptor.DecryptStringUTF8("rDIHi7la1ohuW3Y3MNTKgw=="));
+                psi.Arguments = StringProtection.StringDecryptor.DecryptStringUTF8("R0c=");
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
 
                 var p = Process.Start(psi);

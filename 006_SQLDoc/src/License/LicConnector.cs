@@ -10,7 +10,7 @@ namespace SQLDoc.License
     {
         internal LicConnector()
             : base(new NetNamedPipeBinding { MaxReceivedMessageSize = int.MaxValue, ReaderQuotas = { MaxArrayLength = int.MaxValue } },
-                   new EndpointAddress(儺.兄.DecryptStringUTF8("HW3wyuo9J/US8DGmkagRWaBkFO8OeasSTWPYE34=")))
+                   new EndpointAddress(StringProtection.StringDecryptor.DecryptStringUTF8("HW3wyuo9J/US8DGmkagRWaBkFO8OeasSTWPYE34=")))
         {
         }
 

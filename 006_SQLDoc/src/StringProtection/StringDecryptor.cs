@@ -11,19 +11,19 @@ namespace StringProtection
 			{
 				uint num = 591983395u;
 				uint num2 = 1916441025u;
-				byte[] array = System.Convert.FromBase64String(str);
+				byte[] array = Convert.FromBase64String(str);
 				byte[] array2 = new byte[array.Length - 1];
 				byte b = array[0];
 				for (int i = 0; i < array2.Length; i++)
 				{
 					array2[i] = array[i + 1];
-					num = (num * 4343255u + (uint)b + 5235457u) % 4294967294u;
-					num2 = (num2 * 5354354u + (uint)b + 22646641u) % 4294967294u;
-					array2[i] = (byte)((uint)array2[i] - num2);
-					array2[i] = (byte)((uint)array2[i] ^ num);
+					num = (num * 4343255u + b + 5235457u) % 4294967294u;
+					num2 = (num2 * 5354354u + b + 22646641u) % 4294967294u;
+					array2[i] = (byte)(array2[i] - num2);
+					array2[i] = (byte)(array2[i] ^ num);
 					b = array2[i];
 				}
-				return System.Text.Encoding.Unicode.GetString(array2);
+				return Encoding.Unicode.GetString(array2);
 			}
 			catch
 			{
@@ -36,19 +36,19 @@ namespace StringProtection
 			{
 				uint num = 591983395u;
 				uint num2 = 1916441025u;
-				byte[] array = System.Convert.FromBase64String(str);
+				byte[] array = Convert.FromBase64String(str);
 				byte[] array2 = new byte[array.Length - 1];
 				byte b = array[0];
 				for (int i = 0; i < array2.Length; i++)
 				{
 					array2[i] = array[i + 1];
-					num = (num * 4343255u + (uint)b + 5235457u) % 4294967294u;
-					num2 = (num2 * 5354354u + (uint)b + 22646641u) % 4294967294u;
-					array2[i] = (byte)((uint)array2[i] - num2);
-					array2[i] = (byte)((uint)array2[i] ^ num);
+					num = (num * 4343255u + b + 5235457u) % 4294967294u;
+					num2 = (num2 * 5354354u + b + 22646641u) % 4294967294u;
+					array2[i] = (byte)(array2[i] - num2);
+					array2[i] = (byte)(array2[i] ^ num);
 					b = array2[i];
 				}
-				return System.Text.Encoding.UTF8.GetString(array2);
+				return Encoding.UTF8.GetString(array2);
 			}
 			catch
 			{
@@ -62,13 +62,5 @@ namespace StringProtection
 			for (int i = 0; i < array.Length; i++) array[i] = (char)(array[i] - (5725 + i));
 			return new string(array);
 		}
-	}
-}
-
-namespace 儺
-{
-	// The decoder name the licence files call, joined to the app's decoder.
-	internal class 兄 : StringProtection.StringDecryptor
-	{
 	}
 }

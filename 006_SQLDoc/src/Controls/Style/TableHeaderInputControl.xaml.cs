@@ -59,14 +59,14 @@ namespace SQLDoc.Controls.Style
 			backgroundInputControl.Text = "表格头部背景";
 
 			// border
-			leftBorderInputControlControl.SelectedBorder = style.TableBorder.Left;
-			leftBorderInputControlControl.Text = "左侧边框";
-			rightBorderInputControlControl.SelectedBorder = style.TableBorder.Right;
-			rightBorderInputControlControl.Text = "右侧边框";
-			topBorderInputControlControl.SelectedBorder = style.TableBorder.Top;
-			topBorderInputControlControl.Text = "上方边框";
-			bottomBorderInputControlControl.SelectedBorder = style.TableBorder.Bottom;
-			bottomBorderInputControlControl.Text = "下方边框";
+			leftBorderInputControl.SelectedBorder = style.TableBorder.Left;
+			leftBorderInputControl.Text = "左侧边框";
+			rightBorderInputControl.SelectedBorder = style.TableBorder.Right;
+			rightBorderInputControl.Text = "右侧边框";
+			topBorderInputControl.SelectedBorder = style.TableBorder.Top;
+			topBorderInputControl.Text = "上方边框";
+			bottomBorderInputControl.SelectedBorder = style.TableBorder.Bottom;
+			bottomBorderInputControl.Text = "下方边框";
 			return true;
 		}
 
@@ -76,10 +76,10 @@ namespace SQLDoc.Controls.Style
 			style.TableHeaderColor = colorInputControl.SelectedColor;
 			style.TableHeaderBackground = backgroundInputControl.SelectedColor;
 			style.TableBorder = new SQLManager.Styles.SQLBorderSet
-				(topBorderInputControlControl.SelectedBorder,
-				bottomBorderInputControlControl.SelectedBorder,
-				leftBorderInputControlControl.SelectedBorder,
-				rightBorderInputControlControl.SelectedBorder);
+				(topBorderInputControl.SelectedBorder,
+				bottomBorderInputControl.SelectedBorder,
+				leftBorderInputControl.SelectedBorder,
+				rightBorderInputControl.SelectedBorder);
 			return true;
 		}
 	}

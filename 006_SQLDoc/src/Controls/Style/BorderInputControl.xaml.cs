@@ -24,12 +24,12 @@ using DialogResult = System.Windows.Forms.DialogResult;
 namespace SQLDoc.Controls.Style
 {
     /// <summary>
-    /// Logica di interazione per BorderInputControlControl.xaml
+    /// Logica di interazione per BorderInputControl.xaml
     /// </summary>
-    public partial class BorderInputControlControl : UserControl, INotifyPropertyChanged
+    public partial class BorderInputControl : UserControl, INotifyPropertyChanged
     {
         #region Constructor
-        public BorderInputControlControl()
+        public BorderInputControl()
         {
             InitializeComponent();
             this.loadSizes();
@@ -65,7 +65,7 @@ namespace SQLDoc.Controls.Style
         }
 
         /// <summary>
-        /// Gets or sets a value indicating whether the border of this <see cref="BorderInputControlControl"/> is in use.
+        /// Gets or sets a value indicating whether the border of this <see cref="BorderInputControl"/> is in use.
         /// </summary>
         /// <value><c>true</c> if in use; otherwise, <c>false</c>.</value>
         public bool InUse
@@ -178,27 +178,27 @@ namespace SQLDoc.Controls.Style
         {
             add
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler expected;
                 PropertyChangedEventHandler propertyChanged = this._propertyChanged;
                 do
                 {
-                    handler2 = propertyChanged;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Combine(handler2, value);
-                    propertyChanged = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, handler3, handler2);
+                    expected = propertyChanged;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(expected, value);
+                    propertyChanged = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, updated, expected);
                 }
-                while (propertyChanged != handler2);
+                while (propertyChanged != expected);
             }
             remove
             {
-                PropertyChangedEventHandler handler2;
+                PropertyChangedEventHandler expected;
                 PropertyChangedEventHandler propertyChanged = this._propertyChanged;
                 do
                 {
-                    handler2 = propertyChanged;
-                    PropertyChangedEventHandler handler3 = (PropertyChangedEventHandler)Delegate.Remove(handler2, value);
-                    propertyChanged = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, handler3, handler2);
+                    expected = propertyChanged;
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(expected, value);
+                    propertyChanged = Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._propertyChanged, updated, expected);
                 }
-                while (propertyChanged != handler2);
+                while (propertyChanged != expected);
             }
         }
 
@@ -209,7 +209,7 @@ namespace SQLDoc.Controls.Style
         /// <param name="action">The action.</param>
         protected void OnPropertyChanged<T>(Expression<Func<T>> action)
         {
-            var propertyName = BorderInputControlControl.GetPropertyName(action); OnPropertyChanged(propertyName);
+            var propertyName = BorderInputControl.GetPropertyName(action); OnPropertyChanged(propertyName);
         }
         /// <summary>
         /// Gets the name of the property.
@@ -229,10 +229,10 @@ namespace SQLDoc.Controls.Style
         /// <param name="propertyName">Name of the property.</param>
         private void OnPropertyChanged(string propertyName)
         {
-            PropertyChangedEventHandler handler2 = this._propertyChanged;
-            if (handler2 != null)
+            PropertyChangedEventHandler handler = this._propertyChanged;
+            if (handler != null)
             {
-                handler2(this, new PropertyChangedEventArgs(propertyName));
+                handler(this, new PropertyChangedEventArgs(propertyName));
             }
         }
         #endregion
