@@ -6,15 +6,15 @@ namespace SQLManager.DocGenClasses {
     /// Settings for HTML export. Change notifications fire only on real value changes.
     /// </summary>
     public class HTMLSettingsModel : NotifyPropertyClass {
-        private string 勜;
-        private bool 勝;
-        private bool 勞;
+        private string subFolder;
+        private bool useFrames;
+        private bool useTimeStamp;
 
         public HTMLSettingsModel() => ResetProperties();
 
-        public string SubFolder { get => 勜; set { if (勜 != value) { 勜 = value; this.OnPropertyChanged(() => SubFolder); } } }
-        public bool UseFrames { get => 勝; set { if (勝 != value) { 勝 = value; this.OnPropertyChanged(() => UseFrames); } } }
-        public bool UseTimeStamp { get => 勞; set { if (勞 != value) { 勞 = value; this.OnPropertyChanged(() => UseTimeStamp); } } }
+        public string SubFolder { get => subFolder; set { if (subFolder != value) { subFolder = value; this.OnPropertyChanged(() => SubFolder); } } }
+        public bool UseFrames { get => useFrames; set { if (useFrames != value) { useFrames = value; this.OnPropertyChanged(() => UseFrames); } } }
+        public bool UseTimeStamp { get => useTimeStamp; set { if (useTimeStamp != value) { useTimeStamp = value; this.OnPropertyChanged(() => UseTimeStamp); } } }
 
         /// <summary>
         /// Defaults are no subfolder, frames on and no timestamp. The assignments run through the

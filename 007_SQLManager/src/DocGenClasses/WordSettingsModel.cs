@@ -7,9 +7,9 @@ namespace SQLManager.DocGenClasses {
     /// differs.
     /// </summary>
     public class WordSettingsModel : NotifyPropertyClass {
-        private string 動;
-        private bool 勖;
-        public string FileName { get => 動; set { if (動 != value) { 動 = value; this.OnPropertyChanged(() => FileName); } } }
-        public bool UseTimeStamp { get => 勖; set { if (勖 != value) { 勖 = value; this.OnPropertyChanged(() => UseTimeStamp); } } }
+        private string fileName;
+        private bool useTimeStamp;
+        public string FileName { get => fileName; set { if (fileName != value) { fileName = value; this.OnPropertyChanged(() => FileName); } } }
+        public bool UseTimeStamp { get => useTimeStamp; set { if (useTimeStamp != value) { useTimeStamp = value; this.OnPropertyChanged(() => UseTimeStamp); } } }
     }
 }

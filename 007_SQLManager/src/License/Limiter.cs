@@ -2,7 +2,7 @@ using SQLManager.SQLDocClasses.TreeViewObjects.RootItems;
 
 namespace SQLManager.License {
     public partial class Limiter {
-        private static string LimitedSuffix = Protection.StringDecryptor.DecryptStringUTF8("vyfRxNjvRYU=");
+        private static string LimitedSuffix = StringProtection.StringDecryptor.DecryptStringUTF8("vyfRxNjvRYU=");
 
         /// <summary>
         /// Maximum number of databases kept in a limited document.

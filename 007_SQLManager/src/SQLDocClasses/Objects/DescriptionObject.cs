@@ -33,7 +33,7 @@ namespace SQLManager.SQLDocClasses.Objects
         public DescriptionObject(string value)
         {
             Value = value;
-            Title = 儻.充.DecryptStringUTF8("fSNhITS7gTHj8wevld5ZvYTFXPV5qLRR");
+            Title = StringProtection.StringDecryptor.DecryptStringUTF8("fSNhITS7gTHj8wevld5ZvYTFXPV5qLRR");
         }
         /// <summary>
         /// The updated

@@ -99,7 +99,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
         /// </summary>
         public string ConnectedTableColumn
         {
-            get { return string.Format(decryption.Decryption.DecryptStringUTF8("RoDu2Y0AhyU="), ConnectedTable, ConnectedColumn); }
+            get { return string.Format(StringProtection.StringDecryptor.DecryptStringUTF8("RoDu2Y0AhyU="), ConnectedTable, ConnectedColumn); }
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using SQLManager.SQLDocClasses.Objects;
 using System.Linq.Expressions;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using DBTypes.Enums;
+using StringProtection;
 
 namespace SQLManager.SQLDocClasses.TreeViewObjects
 {
@@ -120,7 +121,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects
         }
 
         // The formatted string of the trigger type and action.
-        public string ActionType { get { return string.Format(StringEncryption.DecryptStringUTF8("uICQk/tuRc8="), Type, Action); } }
+        public string ActionType { get { return string.Format(StringDecryptor.DecryptStringUTF8("uICQk/tuRc8="), Type, Action); } }
 
         #endregion
 

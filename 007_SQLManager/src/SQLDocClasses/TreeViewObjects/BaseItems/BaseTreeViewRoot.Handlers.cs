@@ -18,38 +18,31 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
         /// The language key of the captions below, which are their default texts
         /// </summary>
         protected const string CAPTION = "";
-        protected const string CAPTION__存Define_Columns = "Columns";
-        protected const string CAPTION__存Define_Defaults = "Defaults";
-        protected const string CAPTION__存Define_DefaultsRootItem_Properties = "Properties";
-        protected const string CAPTION__存Define_Description_2 = "Description";
-        protected const string CAPTION__存Define_Description_3 = "Description";
-        protected const string CAPTION__存Define_Includes = "Includes";
-        protected const string CAPTION__存Define_Indexes = "Indexes";
-        protected const string CAPTION__存Define_Triggers = "Triggers";
-        protected const string CAPTION__存Define_Users = "Users";
-        protected const string CAPTION__存Define_UsersRootItem_Items = "Properties";
-        protected const string CAPTION__存Define_UsersRootItem_Users = "Users";
-        protected const string CAPTION__存Define_Views = "Views";
-        protected const string CAPTION__存Define_ViewsRootItem_Properties = "Properties";
-        protected const string CAPTION__存Define_ViewsRootItem_Views = "Views";
-        protected const string CAPTION__存Define_Views_2 = "Views";
-        protected const string CAPTION__存IsChecked = Resources.ModelExpandersStrings.IS_CHECKED;
-        protected const string CAPTION__成published_by___存IsChecked = Resources.ModelExpandersStrings.IS_CHECKED;
-        protected const string CAPTION__存Items = "Items";
+        protected const string CAPTION_COLUMNS = "Columns";
+        protected const string CAPTION_DEFAULTS = "Defaults";
+        protected const string CAPTION_PROPERTIES = "Properties";
+        protected const string CAPTION_DESCRIPTION = "Description";
+        protected const string CAPTION_INCLUDES = "Includes";
+        protected const string CAPTION_INDEXES = "Indexes";
+        protected const string CAPTION_TRIGGERS = "Triggers";
+        protected const string CAPTION_USERS = "Users";
+        protected const string CAPTION_VIEWS = "Views";
+        protected const string PROPERTY_IS_CHECKED = Resources.ModelExpandersStrings.IS_CHECKED;
+        protected const string PROPERTY_ITEMS = "Items";
         #endregion
 
         #region Items
         protected void BaseTreeViewRoot_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (quiet) return;
-            if (e.PropertyName == CAPTION__存IsChecked && Items != null)
+            if (e.PropertyName == PROPERTY_IS_CHECKED && Items != null)
             {
                 UnHandleItemsPropertyChanged();
                 foreach (var item in Items)
                     item.IsChecked = IsChecked;
                 HandleItemsPropertyChanged();
             }
-            if (e.PropertyName == CAPTION__存Items && Items != null)
+            if (e.PropertyName == PROPERTY_ITEMS && Items != null)
                 HandleItemsPropertyChanged();
         }
 
@@ -73,7 +66,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
 
         private void Items_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == CAPTION__存IsChecked)
+            if (e.PropertyName == PROPERTY_IS_CHECKED)
                 SetCheckedQuietly(Items.Any(x => x.IsChecked));
         }
 
@@ -110,7 +103,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
 
         private void SubRoots_ParentPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (quiet || e.PropertyName != CAPTION__存IsChecked) return;
+            if (quiet || e.PropertyName != PROPERTY_IS_CHECKED) return;
             foreach (var root in SubRootItems)
             {
                 root.PropertyChanged -= SubRoot_PropertyChanged;
@@ -121,7 +114,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
 
         private void SubRoot_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == CAPTION__存IsChecked)
+            if (e.PropertyName == PROPERTY_IS_CHECKED)
                 SetCheckedQuietly(SubRootItems.Any(x => x.IsChecked));
         }
         #endregion
@@ -132,7 +125,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
         /// </summary>
         protected void IncludeChanged(object sender, PropertyChangedEventArgs e, string itemProperty)
         {
-            if (e.PropertyName != CAPTION__存IsChecked || Items == null) return;
+            if (e.PropertyName != PROPERTY_IS_CHECKED || Items == null) return;
             bool value = ((SelectableObject)sender).IsChecked;
             foreach (var item in Items)
             {

@@ -16,10 +16,10 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Fields
 
 		#region Statics
-		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties);
-		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Defaults);
-		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties);
-		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Description_2);
+		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES);
+		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_DEFAULTS);
+		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES);
+		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_DESCRIPTION);
 		#endregion Statics
 
 		#region Properties
@@ -39,8 +39,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Overrides
 
 		#region Constructors
-		public DefaultsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Defaults)) {
-			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_DefaultsRootItem_Properties), val: true);
+		public DefaultsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_DEFAULTS)) {
+			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES), val: true);
 
 			Items = [];
 
@@ -59,7 +59,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		protected override PropertyChangedEventHandler ItemHandler => Item_PropertyChanged;
 
 		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyName == CAPTION__成published_by___存IsChecked) {
+			if (e.PropertyName == PROPERTY_IS_CHECKED) {
 				UnHandlePropertyChanged();
 
 				if (Items != null)

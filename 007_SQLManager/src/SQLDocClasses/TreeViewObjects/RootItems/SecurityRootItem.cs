@@ -42,7 +42,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
         /// </summary>
         private void PassOn(System.ComponentModel.PropertyChangedEventArgs e, SelectableObject include, Func<BaseTreeViewRoot, SelectableObject> subRootInclude)
         {
-            if (e.PropertyName != CAPTION__存IsChecked) return;
+            if (e.PropertyName != PROPERTY_IS_CHECKED) return;
             foreach (var root in new BaseTreeViewRoot[] { this.UsersRoot, this.RolesRoot, this.SchemasRoot })
                 subRootInclude(root).IsChecked = include.IsChecked;
         }

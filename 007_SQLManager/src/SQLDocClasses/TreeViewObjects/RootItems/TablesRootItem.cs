@@ -11,9 +11,9 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems
         public TablesRootItem()
             : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, "Tables"))
         {
-            this.IncludeColumns = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Columns), true);
-            this.IncludeIndexes = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Indexes), true);
-            this.IncludeTriggers = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Triggers), true);
+            this.IncludeColumns = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_COLUMNS), true);
+            this.IncludeIndexes = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_INDEXES), true);
+            this.IncludeTriggers = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_TRIGGERS), true);
             this.IncludeForeignKeys = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, "Foreign keys"), true);
         }
 

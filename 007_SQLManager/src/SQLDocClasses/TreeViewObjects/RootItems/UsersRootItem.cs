@@ -16,10 +16,10 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Fields
 
 		#region Statics
-		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_UsersRootItem_Items);
-		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Includes);
-		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Users);
-		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Description_2);
+		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES);
+		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_INCLUDES);
+		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_USERS);
+		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_DESCRIPTION);
 		#endregion Statics
 
 		#region Properties
@@ -39,8 +39,8 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Overrides
 
 		#region Constructors
-		public UsersRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_UsersRootItem_Users)) {
-			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_UsersRootItem_Items), val: true);
+		public UsersRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_USERS)) {
+			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES), val: true);
 
 			Items = [];
 
@@ -65,12 +65,12 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		private void HandlePropertyChanged() => PropertyChanged += new PropertyChangedEventHandler(BaseTreeViewRoot_PropertyChanged);
 
 		private void BaseTreeViewRoot_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyName == CAPTION__存Items
+			if (e.PropertyName == PROPERTY_ITEMS
 				&& Items.Count > 0) {
 				HandleItemsPropertyChanged();
 			}
 
-			if (e.PropertyName == CAPTION__存IsChecked) {
+			if (e.PropertyName == PROPERTY_IS_CHECKED) {
 				if (Items != null) {
 					UnHandleItemsPropertyChanged();
 
@@ -86,7 +86,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		protected override PropertyChangedEventHandler ItemHandler => Item_PropertyChanged;
 
 		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyName == CAPTION__成published_by___存IsChecked) {
+			if (e.PropertyName == PROPERTY_IS_CHECKED) {
 				UnHandlePropertyChanged();
 
 				if (Items != null)

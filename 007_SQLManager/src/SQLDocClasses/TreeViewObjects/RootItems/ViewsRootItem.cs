@@ -19,10 +19,10 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Fields
 
 		#region Statics
-		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Views);
-		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Description_3);
-		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Views);
-		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Views);
+		public string ExpanderObjects => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_VIEWS);
+		public string ExpanderIncludesName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_DESCRIPTION);
+		public string ColumnHeaderName => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_VIEWS);
+		public string ColumnHeaderDescription => Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_VIEWS);
 		#endregion Statics
 
 		#region Properties
@@ -54,11 +54,11 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		#endregion Overrides
 
 		#region Constructors
-		public ViewsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Views_2)) {
-			IncludeColumns = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Columns), val: true);
-			IncludeIndexes = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Indexes), val: true);
-			IncludeTriggers = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_Triggers), val: true);
-			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION__存Define_ViewsRootItem_Properties), val: true);
+		public ViewsRootItem() : base(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_VIEWS)) {
+			IncludeColumns = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_COLUMNS), val: true);
+			IncludeIndexes = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_INDEXES), val: true);
+			IncludeTriggers = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_TRIGGERS), val: true);
+			IncludeProperties = new SelectableObject(Language.LanguageManager.GetLanguageVariableValue(CAPTION, CAPTION_PROPERTIES), val: true);
 
 			Items = [];
 
@@ -77,7 +77,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.RootItems {
 		protected override PropertyChangedEventHandler ItemHandler => Item_PropertyChanged;
 
 		private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-			if (e.PropertyName == CAPTION__存IsChecked) {
+			if (e.PropertyName == PROPERTY_IS_CHECKED) {
 				UnHandlePropertyChanged();
 
 				if (Items != null)

@@ -30,7 +30,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 
         public string ExpanderPropertiesName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw=="), decryption.Decryption.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw=="), StringProtection.StringDecryptor.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw==")); }
         }
 
 
@@ -39,7 +39,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("sGvdyOY/arJM"), decryption.Decryption.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("sGvdyOY/arJM"), StringProtection.StringDecryptor.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderValue
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), StringProtection.StringDecryptor.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
         }
 
         /// <summary>
@@ -55,14 +55,14 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderIsChecked
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
         }
 
 
 
         public string ExpanderSQLScript
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
         }
 
         #endregion

@@ -47,27 +47,27 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 
         public string ExpanderPropertiesName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w=="), decryption.Decryption.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w=="), StringProtection.StringDecryptor.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w==")); }
         }
 
         public string ExpanderSQLScript
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
         }
 
         public string ColumnHeaderName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("DqvrZig1HDAG"), decryption.Decryption.DecryptStringUTF8("62uuND0QQNJUR4JkoipS")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("DqvrZig1HDAG"), StringProtection.StringDecryptor.DecryptStringUTF8("62uuND0QQNJUR4JkoipS")); }
         }
 
         public string ColumnHeaderValue
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), decryption.Decryption.DecryptStringUTF8("4U+UNiOmGizOfVye2PQQ==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), StringProtection.StringDecryptor.DecryptStringUTF8("4U+UNiOmGizOfVye2PQQ==")); }
         }
 
         public string ColumnHeaderIsChecked
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
         }
 
 
@@ -78,7 +78,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ExpanderParameters
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("5WMAevnuzPn4tue7li5o"), decryption.Decryption.DecryptStringUTF8("5WMAevnuzPn4tue7li5o")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("5WMAevnuzPn4tue7li5o"), StringProtection.StringDecryptor.DecryptStringUTF8("5WMAevnuzPn4tue7li5o")); }
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderType
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderLength
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("50tOaKUhl4qiuAI="), decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("50tOaKUhl4qiuAI="), StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderMode
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("GkoJRnsPXAzq"), decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("GkoJRnsPXAzq"), StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
         }
 
 

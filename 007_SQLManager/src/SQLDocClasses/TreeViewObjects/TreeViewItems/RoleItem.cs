@@ -26,27 +26,27 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 
         public string ExpanderPropertiesName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw=="), decryption.Decryption.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw=="), StringProtection.StringDecryptor.DecryptStringUTF8("QLza9a5uaj/8TJz2G4wmXw==")); }
         }
 
         public string ExpanderSQLScript
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
         }
 
         public string ColumnHeaderName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bW1EcwPkI09/"), decryption.Decryption.DecryptStringUTF8("lidTWXbi8bNM7GQ2xI+E4w==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bW1EcwPkI09/"), StringProtection.StringDecryptor.DecryptStringUTF8("lidTWXbi8bNM7GQ2xI+E4w==")); }
         }
 
         public string ColumnHeaderValue
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q=="), decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q=="), StringProtection.StringDecryptor.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
         }
 
         public string ColumnHeaderIsChecked
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ExpanderMembers
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("o+qBxBhPCh49+FV9gJkQ9w=="), decryption.Decryption.DecryptStringUTF8("o+qBxBhPCh49+FV9gJkQ9w==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("o+qBxBhPCh49+FV9gJkQ9w=="), StringProtection.StringDecryptor.DecryptStringUTF8("o+qBxBhPCh49+FV9gJkQ9w==")); }
         }
 
         /// <summary>

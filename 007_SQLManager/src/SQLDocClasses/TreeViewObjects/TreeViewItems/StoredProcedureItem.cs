@@ -44,12 +44,12 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 
         public string ExpanderPropertiesName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4"), decryption.Decryption.DecryptStringUTF8("1K2doaaT8enVMCc9wcEF")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4"), StringProtection.StringDecryptor.DecryptStringUTF8("1K2doaaT8enVMCc9wcEF")); }
         }
 
         public string ExpanderSQLScript
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q=="), decryption.Decryption.DecryptStringUTF8("bW1EcwPkI09/")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q=="), StringProtection.StringDecryptor.DecryptStringUTF8("bW1EcwPkI09/")); }
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderValue
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), decryption.Decryption.DecryptStringUTF8("4U+UNiOmGizOfVye2PQQ")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), StringProtection.StringDecryptor.DecryptStringUTF8("4U+UNiOmGizOfVye2PQQ")); }
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderIsChecked
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
         }
 
 
@@ -84,7 +84,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ExpanderParameters
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("5WMAevnuzPn4tue7li5o"), decryption.Decryption.DecryptStringUTF8("5WMAevnuzPn4tue7li5o")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("5WMAevnuzPn4tue7li5o"), StringProtection.StringDecryptor.DecryptStringUTF8("5WMAevnuzPn4tue7li5o")); }
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderType
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), decryption.Decryption.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL"), StringProtection.StringDecryptor.DecryptStringUTF8("oUjGB5QJsojYD8ZhS2+Z7VLL")); }
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderLength
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("8STYC9W1bP2OG+Tu0+05/A=="), decryption.Decryption.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("8STYC9W1bP2OG+Tu0+05/A=="), StringProtection.StringDecryptor.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderMode
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("FK5nAKFh0rbo"), decryption.Decryption.DecryptStringUTF8("IU9U9mNmWuwOvZxeGLRQ")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("FK5nAKFh0rbo"), StringProtection.StringDecryptor.DecryptStringUTF8("IU9U9mNmWuwOvZxeGLRQ")); }
         }
 
 

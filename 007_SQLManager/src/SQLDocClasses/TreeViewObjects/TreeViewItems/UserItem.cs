@@ -31,12 +31,12 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 
         public string ExpanderPropertiesName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w=="), decryption.Decryption.DecryptStringUTF8("v1Tpe9lO4pKL0UxMyJpSBw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("TJFs9CaN8xE9QoqxAua4w=="), StringProtection.StringDecryptor.DecryptStringUTF8("v1Tpe9lO4pKL0UxMyJpSBw==")); }
         }
 
         public string ExpanderSQLScript
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), decryption.Decryption.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw=="), StringProtection.StringDecryptor.DecryptStringUTF8("bXlkJ2H+fb9nSJi5DpGAhw==")); }
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderName
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("sGvdyOY/arJM"), decryption.Decryption.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("sGvdyOY/arJM"), StringProtection.StringDecryptor.DecryptStringUTF8("6l0rQefcJnyJQyL8YNGE+Q==")); }
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderValue
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), decryption.Decryption.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("EP+l6E8/4HEXSf4qGkGrHA=="), StringProtection.StringDecryptor.DecryptStringUTF8("RY8YIncSFgiS4VDiFBCM")); }
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         /// </summary>
         public string ColumnHeaderIsChecked
         {
-            get { return LanguageManager.GetLanguageVariableValue(decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), decryption.Decryption.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
+            get { return LanguageManager.GetLanguageVariableValue(StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA=="), StringProtection.StringDecryptor.DecryptStringUTF8("qRZLGxWPfZA7kUGewjtaFA==")); }
         }
 
         #endregion

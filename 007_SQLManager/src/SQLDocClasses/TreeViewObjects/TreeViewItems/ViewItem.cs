@@ -7,6 +7,7 @@ using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using SQLManager.SQLDocClasses.TreeViewObjects.BaseItems;
 using System.Xml.Serialization;
+using StringProtection;
 
 namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
 {
@@ -19,7 +20,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("2a/Mvis+4qQWdSQWINy4")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("2a/Mvis+4qQWdSQWINy4")));
             }
         }
 
@@ -28,7 +29,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -37,7 +38,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -46,7 +47,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("4ksfohwx8KSq")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("4ksfohwx8KSq")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -54,7 +55,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -62,7 +63,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -70,7 +71,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -79,7 +80,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("5U/4AhdytmgywfBCtHAs")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("5U/4AhdytmgywfBCtHAs")));
             }
         }
 
@@ -88,7 +89,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -96,7 +97,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -104,7 +105,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("DaBKiwC93jRUuzIVX7hBZBE=")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("DaBKiwC93jRUuzIVX7hBZBE=")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -112,7 +113,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("17aXjYnCtybUYt7Week1")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("17aXjYnCtybUYt7Week1")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -120,7 +121,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -128,7 +129,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("foe1htVJ8momCboJ+1J+7LY=")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("foe1htVJ8momCboJ+1J+7LY=")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -137,7 +138,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("bm4EhIRWkyyFGobI")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("bm4EhIRWkyyFGobI")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -145,7 +146,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("CJI/YQ4ToA4aR9oyrA==")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("CJI/YQ4ToA4aR9oyrA==")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -153,7 +154,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("z6683FXyjfanPazqXNZQAg==")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("z6683FXyjfanPazqXNZQAg==")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -161,7 +162,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("ELIH5BxoceXE5c/0dLI=")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("ELIH5BxoceXE5c/0dLI=")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -169,7 +170,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -178,7 +179,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -186,7 +187,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -194,7 +195,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -202,7 +203,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("BY9YYjdS1khSoRAi1FBM")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("BY9YYjdS1khSoRAi1FBM")));
             }
         }
 
@@ -211,7 +212,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -219,7 +220,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
@@ -227,7 +228,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.TreeViewItems
         {
             get
             {
-                return Language.LanguageManager.GetLanguageVariableValue((StringEncryption.DecryptStringUTF8("")), (StringEncryption.DecryptStringUTF8("")));
+                return Language.LanguageManager.GetLanguageVariableValue((StringDecryptor.DecryptStringUTF8("")), (StringDecryptor.DecryptStringUTF8("")));
             }
         }
 
