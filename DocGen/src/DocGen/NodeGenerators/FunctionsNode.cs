@@ -24,21 +24,20 @@ namespace DocGen.NodeGenerators
 
         private string generateForFunction(FunctionItem func)
         {
-            string text = System.IO.Path.Combine(this.OutputFolder, 
+            string folder = System.IO.Path.Combine(this.OutputFolder, 
                 StringProtection.StringDecryptor.DecryptStringUTF8(""), this.DatabaseName, 
                 StringProtection.StringDecryptor.DecryptStringUTF8(""));
-            bool flag = !System.IO.Directory.Exists(text);
-            if (flag)
+            if (!System.IO.Directory.Exists(folder))
             {
-                System.IO.Directory.CreateDirectory(text);
+                System.IO.Directory.CreateDirectory(folder);
             }
-            string text2 = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, func.FullName, StringProtection.StringDecryptor.DecryptStringUTF8("6IzXL//mIxpn457Yv/bl75ih"), 
+            string content = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, func.FullName, StringProtection.StringDecryptor.DecryptStringUTF8("6IzXL//mIxpn457Yv/bl75ih"), 
                 StringProtection.StringDecryptor.DecryptStringUTF8("") + 
                 this.DatabaseName + 
                 StringProtection.StringDecryptor.DecryptStringUTF8("") + 
                 func.Name + 
                 StringProtection.StringDecryptor.DecryptStringUTF8("uEuu59Nh"), false);
-            string text3 = System.IO.Path.Combine(new string[]
+            string pagePath = System.IO.Path.Combine(new string[]
             {
                 this.OutputFolder, 
                 StringProtection.StringDecryptor.DecryptStringUTF8(""), 
@@ -48,8 +47,8 @@ namespace DocGen.NodeGenerators
                 StringProtection.StringDecryptor.DecryptStringUTF8("")
             });
             string functionRightSide = this.getFunctionRightSide(func);
-            System.IO.File.WriteAllText(text3, functionRightSide);
-            return text2;
+            System.IO.File.WriteAllText(pagePath, functionRightSide);
+            return content;
         }
 
         private string getFunctionRightSide(FunctionItem func)
@@ -64,31 +63,26 @@ namespace DocGen.NodeGenerators
                 new BreadCrumbItem(this.functionsRootItem.Name, StringProtection.StringDecryptor.DecryptStringUTF8("+qvqyOClnVLqqVIZKnSOiQ1n")), 
                 new BreadCrumbItem(func.FullName)
             });
-            string text = HtmlTree.TreeItemBuilder.GetHead(func.FullName, StringProtection.StringDecryptor.DecryptStringUTF8("ZqvObKTAIJygcK/xSxtnYSuq5bGeNpUOfVHgo5M="), breadCrumbs);
-            bool isIncludeDescription = func.IsIncludeDescription;
-            if (isIncludeDescription)
+            string page = HtmlTree.TreeItemBuilder.GetHead(func.FullName, StringProtection.StringDecryptor.DecryptStringUTF8("ZqvObKTAIJygcK/xSxtnYSuq5bGeNpUOfVHgo5M="), breadCrumbs);
+            if (func.IsIncludeDescription)
             {
-                DescriptionObject description = func.Description;
-                if (description != null)
+                if (func.Description != null)
                 {
-                    bool flag = !string.IsNullOrEmpty(func.Description.Value);
-                    if (flag)
+                    if (!string.IsNullOrEmpty(func.Description.Value))
                     {
-                        text += HtmlTree.TreeItemBuilder.GetDescriptionBlock(func.Description);
+                        page += HtmlTree.TreeItemBuilder.GetDescriptionBlock(func.Description);
                     }
                 }
             }
-            bool isIncludeProperties = func.IsIncludeProperties;
-            if (isIncludeProperties)
+            if (func.IsIncludeProperties)
             {
-                text += HtmlTree.TreeItemBuilder.GetBlock(func.ExpanderPropertiesName, HtmlTree.TreeItemBuilder.GetNameValueList(func.Properties, func.ColumnHeaderName, func.ColumnHeaderValue), true, 10);
+                page += HtmlTree.TreeItemBuilder.GetBlock(func.ExpanderPropertiesName, HtmlTree.TreeItemBuilder.GetNameValueList(func.Properties, func.ColumnHeaderName, func.ColumnHeaderValue), true, 10);
             }
-            bool isIncludeSQLScript = func.IsIncludeSQLScript;
-            if (isIncludeSQLScript)
+            if (func.IsIncludeSQLScript)
             {
-                text += HtmlTree.TreeItemBuilder.GetSQLScriptBlock(func.ExpanderSQLScript, func.SQLScript);
+                page += HtmlTree.TreeItemBuilder.GetSQLScriptBlock(func.ExpanderSQLScript, func.SQLScript);
             }
-            return text + HtmlTree.TreeItemBuilder.GetFooter();
+            return page + HtmlTree.TreeItemBuilder.GetFooter();
         }
         private static bool isItemChecked(BaseTreeViewItem x) => x.IsChecked;
     }

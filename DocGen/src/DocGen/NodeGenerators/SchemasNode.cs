@@ -26,26 +26,25 @@ namespace DocGen.NodeGenerators
 
         private string generateForSchema(SchemaItem schema)
         {
-            string text = System.IO.Path.Combine(this.OutputFolder, 
+            string folder = System.IO.Path.Combine(this.OutputFolder, 
                 StringProtection.StringDecryptor.DecryptStringUTF8("JWPAJyHn"), this.DatabaseName, 
                 StringProtection.StringDecryptor.DecryptStringUTF8(""));
-            bool flag = !System.IO.Directory.Exists(text);
-            if (flag)
+            if (!System.IO.Directory.Exists(folder))
             {
-                System.IO.Directory.CreateDirectory(text);
+                System.IO.Directory.CreateDirectory(folder);
             }
-            string text2 = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, schema.Name, StringProtection.StringDecryptor.DecryptStringUTF8(""), StringProtection.StringDecryptor.DecryptStringUTF8("") + 
+            string content = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, schema.Name, StringProtection.StringDecryptor.DecryptStringUTF8(""), StringProtection.StringDecryptor.DecryptStringUTF8("") + 
                 this.DatabaseName + StringProtection.StringDecryptor.DecryptStringUTF8("tEwz3VKH7vgaEg==") + 
                 schema.Name + StringProtection.StringDecryptor.DecryptStringUTF8("TEtSY0dt"), false);
-            string text3 = System.IO.Path.Combine(new string[]
+            string pagePath = System.IO.Path.Combine(new string[]
             {
                 this.OutputFolder, StringProtection.StringDecryptor.DecryptStringUTF8(""), 
                 this.DatabaseName, StringProtection.StringDecryptor.DecryptStringUTF8(""), 
                 schema.Name + StringProtection.StringDecryptor.DecryptStringUTF8("7c3LeGi+")
             });
             string schemaRightSide = this.getSchemaRightSide(schema);
-            System.IO.File.WriteAllText(text3, schemaRightSide);
-            return text2;
+            System.IO.File.WriteAllText(pagePath, schemaRightSide);
+            return content;
         }
 
         private string getSchemaRightSide(SchemaItem schema)

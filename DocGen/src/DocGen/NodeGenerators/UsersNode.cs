@@ -24,21 +24,20 @@ namespace DocGen.NodeGenerators
 
         private string generateForUser(UserItem user)
         {
-            string text = System.IO.Path.Combine(this.OutputFolder, 
+            string folder = System.IO.Path.Combine(this.OutputFolder, 
                 StringProtection.StringDecryptor.DecryptStringUTF8("N2ei3Te9"), this.DatabaseName, 
                 StringProtection.StringDecryptor.DecryptStringUTF8("NLcN/Pqm"));
-            bool flag = !System.IO.Directory.Exists(text);
-            if (flag)
+            if (!System.IO.Directory.Exists(folder))
             {
-                System.IO.Directory.CreateDirectory(text);
+                System.IO.Directory.CreateDirectory(folder);
             }
-            string text2 = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, user.Name, StringProtection.StringDecryptor.DecryptStringUTF8("f5JEHn+tXJ8n"), 
+            string content = HtmlTree.TreeItemBuilder.GetTreeRowItem(HtmlTree.TreeItemBuilder.NodeIndex, user.Name, StringProtection.StringDecryptor.DecryptStringUTF8("f5JEHn+tXJ8n"), 
                 StringProtection.StringDecryptor.DecryptStringUTF8("1KGlBGBIxA==") + 
                 this.DatabaseName + 
                 StringProtection.StringDecryptor.DecryptStringUTF8("ySw07PJL9iE=") + 
                 user.Name + 
                 StringProtection.StringDecryptor.DecryptStringUTF8("UIGyshcEUBfM"), false);
-            string text3 = System.IO.Path.Combine(new string[]
+            string pagePath = System.IO.Path.Combine(new string[]
             {
                 this.OutputFolder, 
                 StringProtection.StringDecryptor.DecryptStringUTF8("kZsMy73T"), 
@@ -48,8 +47,8 @@ namespace DocGen.NodeGenerators
                 StringProtection.StringDecryptor.DecryptStringUTF8("TU3rmMhe")
             });
             string userRightSide = this.getUserRightSide(user);
-            System.IO.File.WriteAllText(text3, userRightSide);
-            return text2;
+            System.IO.File.WriteAllText(pagePath, userRightSide);
+            return content;
         }
 
         private string getUserRightSide(UserItem user)
@@ -64,31 +63,26 @@ namespace DocGen.NodeGenerators
                 new BreadCrumbItem(this.usersRootItem.Name, StringProtection.StringDecryptor.DecryptStringUTF8("47qu94oeVKknjiljXi+JsDA=")), 
                 new BreadCrumbItem(user.Name)
             });
-            string text = HtmlTree.TreeItemBuilder.GetHead(user.Name, StringProtection.StringDecryptor.DecryptStringUTF8("cLgg6QRSGnbkwZtjg29sVljQNU4ffR0GQRiJkmI="), breadCrumbs);
-            bool isIncludeDescription = user.IsIncludeDescription;
-            if (isIncludeDescription)
+            string page = HtmlTree.TreeItemBuilder.GetHead(user.Name, StringProtection.StringDecryptor.DecryptStringUTF8("cLgg6QRSGnbkwZtjg29sVljQNU4ffR0GQRiJkmI="), breadCrumbs);
+            if (user.IsIncludeDescription)
             {
-                DescriptionObject description = user.Description;
-                if (description != null)
+                if (user.Description != null)
                 {
-                    bool flag = !string.IsNullOrEmpty(user.Description.Value);
-                    if (flag)
+                    if (!string.IsNullOrEmpty(user.Description.Value))
                     {
-                        text += HtmlTree.TreeItemBuilder.GetDescriptionBlock(user.Description);
+                        page += HtmlTree.TreeItemBuilder.GetDescriptionBlock(user.Description);
                     }
                 }
             }
-            bool isIncludeProperties = user.IsIncludeProperties;
-            if (isIncludeProperties)
+            if (user.IsIncludeProperties)
             {
-                text += HtmlTree.TreeItemBuilder.GetBlock(user.ExpanderPropertiesName, HtmlTree.TreeItemBuilder.GetNameValueList(user.Properties, user.ColumnHeaderName, user.ColumnHeaderValue), true, 10);
+                page += HtmlTree.TreeItemBuilder.GetBlock(user.ExpanderPropertiesName, HtmlTree.TreeItemBuilder.GetNameValueList(user.Properties, user.ColumnHeaderName, user.ColumnHeaderValue), true, 10);
             }
-            bool isIncludeSQLScript = user.IsIncludeSQLScript;
-            if (isIncludeSQLScript && !string.IsNullOrEmpty(user.SQLScript))
+            if (user.IsIncludeSQLScript && !string.IsNullOrEmpty(user.SQLScript))
             {
-                text += HtmlTree.TreeItemBuilder.GetSQLScriptBlock(user.ExpanderSQLScript, user.SQLScript);
+                page += HtmlTree.TreeItemBuilder.GetSQLScriptBlock(user.ExpanderSQLScript, user.SQLScript);
             }
-            return text + HtmlTree.TreeItemBuilder.GetFooter();
+            return page + HtmlTree.TreeItemBuilder.GetFooter();
         }
         private static bool isItemChecked(BaseTreeViewItem x) => x.IsChecked;
     }
