@@ -7,7 +7,6 @@ namespace StringProtection
     {
         internal static string DecryptString(string str)
         {
-            string result;
             try
             {
                 uint num = 591983395U;
@@ -18,24 +17,22 @@ namespace StringProtection
                 for (int i = 0; i < array2.Length; i++)
                 {
                     array2[i] = array[i + 1];
-                    num = (num * 4343255U + (uint)b + 5235457U) % 4294967294U;
-                    num2 = (num2 * 5354354U + (uint)b + 22646641U) % 4294967294U;
+                    num = (num * 4343255U + b + 5235457U) % 4294967294U;
+                    num2 = (num2 * 5354354U + b + 22646641U) % 4294967294U;
                     array2[i] -= (byte)num2;
                     array2[i] ^= (byte)num;
                     b = array2[i];
                 }
-                result = Encoding.Unicode.GetString(array2);
+                return Encoding.Unicode.GetString(array2);
             }
             catch
             {
-                result = null;
+                return null;
             }
-            return result;
         }
 
         internal static string DecryptStringUTF8(string str)
         {
-            string result;
             try
             {
                 uint num = 591983395U;
@@ -46,38 +43,32 @@ namespace StringProtection
                 for (int i = 0; i < array2.Length; i++)
                 {
                     array2[i] = array[i + 1];
-                    num = (num * 4343255U + (uint)b + 5235457U) % 4294967294U;
-                    num2 = (num2 * 5354354U + (uint)b + 22646641U) % 4294967294U;
+                    num = (num * 4343255U + b + 5235457U) % 4294967294U;
+                    num2 = (num2 * 5354354U + b + 22646641U) % 4294967294U;
                     array2[i] -= (byte)num2;
                     array2[i] ^= (byte)num;
                     b = array2[i];
                 }
-                result = Encoding.UTF8.GetString(array2);
+                return Encoding.UTF8.GetString(array2);
             }
             catch
             {
-                result = null;
+                return null;
             }
-            return result;
         }
 
         internal static string DecryptStringFast(string str)
         {
-            string result;
             if (str == null || str.Length == 0)
             {
-                result = str;
+                return str;
             }
-            else
+            char[] array = str.ToCharArray();
+            for (int i = 0; i < array.Length; i++)
             {
-                char[] array = str.ToCharArray();
-                for (int i = 0; i < array.Length; i++)
-                {
-                    array[i] -= (char)(5725 + i);
-                }
-                result = new string(array);
+                array[i] -= (char)(5725 + i);
             }
-            return result;
+            return new string(array);
         }
     }
 }
