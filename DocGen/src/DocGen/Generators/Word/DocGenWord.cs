@@ -19,7 +19,7 @@ namespace DocGen.Generators.Word
 
 		private static string GetRootName(BaseTreeViewRoot x)
 		{
-			return ((BaseItem)x).Name;
+			return x.Name;
 		}
 
 		private static int firstCounter;
