@@ -8,10 +8,6 @@ namespace DocGen.Generators.Word
 {
 	internal partial class WordGenerator
 	{
-		public WordGenerator()
-		{
-		}
-
 		private static bool IsChecked(BaseTreeViewItem x)
 		{
 			return x.IsChecked;
@@ -22,9 +18,9 @@ namespace DocGen.Generators.Word
 			return x.Name;
 		}
 
-		private static int firstCounter;
+		private static int bookmarkCounter;
 
-		private static int secondCounter;
+		private static int contentLinkCounter;
 
 		private static List<WordImage> images = new List<WordImage>();
 
@@ -88,19 +84,6 @@ namespace DocGen.Generators.Word
 			101
 		}));
 
-		private sealed class ImageEmbedMatcher
-		{
-			public ImageEmbedMatcher()
-			{
-			}
-
-			public bool Matches(WordImage x)
-			{
-				return x.Embed == Embed;
-			}
-
-			public string Embed;
-		}
 	}
 
 	public class WordImage

@@ -13,13 +13,13 @@ namespace DocGen.Generators.Word
     {
         private static string getBookmarkId()
         {
-            firstCounter++;
-            return firstCounter.ToString();
+            bookmarkCounter++;
+            return bookmarkCounter.ToString();
         }
         private static string getContentLinkId()
         {
-            secondCounter++;// as this is a content link create a link name
-            return string.Format( StringProtection.StringDecryptor.DecryptStringUTF8("dniaddUIQlzPUu4="), secondCounter );
+            contentLinkCounter++;// as this is a content link create a link name
+            return string.Format( StringProtection.StringDecryptor.DecryptStringUTF8("dniaddUIQlzPUu4="), contentLinkCounter );
         }
 
         private static void InsertTitlePage( List<OpenXmlElement> wordDocumentParts, SQLManager.SQLDocClasses.TreeViewObjects.RootItems.ServerRootItem serverRootItem,
@@ -40,7 +40,7 @@ namespace DocGen.Generators.Word
             // Only put in a project logo when one has been set
             if( coverPage != null )
             {
-                if( ( coverPage.ProjectLogo != null ) && ( coverPage.ProjectLogo != null ) )
+                if( coverPage.ProjectLogo != null )
                 {
                     wordDocumentParts.Add( InsertAProjectLogo( coverPage ) );
                 }

@@ -26,8 +26,8 @@ namespace DocGen.Generators.Word
         /// </summary>
         internal static void Generate(ServerRootItem server, CoverPageRootItem coverPage, DocGenParameterModel parameters, string fileName)
         {
-            firstCounter = 0;
-            secondCounter = 0;
+            bookmarkCounter = 0;
+            contentLinkCounter = 0;
             images.Clear();
             using (var document = WordprocessingDocument.Create(fileName, WordprocessingDocumentType.Document))
             {

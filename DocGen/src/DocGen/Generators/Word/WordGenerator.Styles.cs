@@ -105,8 +105,8 @@ namespace DocGen.Generators.Word
 
         private static string getDatabases(ServerRootItem serverRootItem)
         {
-            string v = StringProtection.StringDecryptor.DecryptStringUTF8("vysh");
-            return string.Join(v, from t in serverRootItem.CheckedDatabases select t.Name);
+            string separator = StringProtection.StringDecryptor.DecryptStringUTF8("vysh");
+            return string.Join(separator, from t in serverRootItem.CheckedDatabases select t.Name);
         }
     }
 }

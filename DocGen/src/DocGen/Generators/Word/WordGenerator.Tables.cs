@@ -25,7 +25,7 @@ namespace DocGen.Generators.Word
             numberingProperties1.Append(numberingId1);
             return numberingProperties1;
         }
-        private static ParagraphMarkRunProperties createPMRP()
+        private static ParagraphMarkRunProperties createParagraphMarkRunProperties()
         {
             ParagraphMarkRunProperties paragraphMarkRunProperties1 = new ParagraphMarkRunProperties();
             Languages languages1 = new Languages() { Val = "" };

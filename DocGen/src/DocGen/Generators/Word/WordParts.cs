@@ -82,7 +82,7 @@ namespace DocGen.Generators.Word
         /// </summary>
         private static OpenXmlElement GetImage(int width, string embed)
         {
-            WordImage image = images.FirstOrDefault(new ImageEmbedMatcher { Embed = embed }.Matches);
+            WordImage image = images.FirstOrDefault(x => x.Embed == embed);
             if (image == null || image.Image == null)
                 return new Text(string.Empty);
 
