@@ -221,17 +221,17 @@ s = s + StringProtection.StringDecryptor.DecryptStringUTF8("ZL3ivnS+bFw=") + tit
                 {
                     DocGen.DataObjects.ImageLinkItem column = columns[i];
                     int offset = string.IsNullOrEmpty(column.Image) ? 0 : column.Width;
-                    string t = isheader ? Style.CellHeaderFont.HTMLValue : Style.CellTextFont.HTMLValue;
-                    string x = isheader ? Style.CellHeaderBorder.HTMLValue : Style.CellTextBorder.HTMLValue;
-					string f = (isheader ? string.Empty : StringProtection.StringDecryptor.DecryptStringUTF8("kMkw") + t + StringProtection.StringDecryptor.DecryptStringUTF8("kMk=") + x + StringProtection.StringDecryptor.DecryptStringUTF8("LUQ="));
+                    string font = isheader ? Style.CellHeaderFont.HTMLValue : Style.CellTextFont.HTMLValue;
+                    string border = isheader ? Style.CellHeaderBorder.HTMLValue : Style.CellTextBorder.HTMLValue;
+					string f = (isheader ? string.Empty : StringProtection.StringDecryptor.DecryptStringUTF8("kMkw") + font + StringProtection.StringDecryptor.DecryptStringUTF8("kMk=") + border + StringProtection.StringDecryptor.DecryptStringUTF8("LUQ="));
                     s += StringProtection.StringDecryptor.DecryptStringUTF8("vJ1igeM=") + offset.ToString() + StringProtection.StringDecryptor.DecryptStringUTF8("43/FUfU=") + f + StringProtection.StringDecryptor.DecryptStringUTF8("yDs=");
                     if (!string.IsNullOrEmpty(column.Image))
                     {
 						s += StringProtection.StringDecryptor.DecryptStringUTF8("vJ1igeM=") + column.Image + StringProtection.StringDecryptor.DecryptStringUTF8("01TLDll+Fivnmg==") + column.Width.ToString() + StringProtection.StringDecryptor.DecryptStringUTF8("8nUJCIOLbYnC") + column.Height.ToString() + StringProtection.StringDecryptor.DecryptStringUTF8("aELrj4Ud3QI=");
                     }
                     s+=StringProtection.StringDecryptor.DecryptStringUTF8("brkluduw");
-                    string y = isheader ? Style.CellHeaderColor.HTMLValue : Style.CellTextColor.HTMLValue;
-                    s += StringProtection.StringDecryptor.DecryptStringUTF8("") + t + StringProtection.StringDecryptor.DecryptStringUTF8("niU=") + x + StringProtection.StringDecryptor.DecryptStringUTF8("Gdtyu+a9Pdfa") + y + StringProtection.StringDecryptor.DecryptStringUTF8("HCSO");
+                    string color = isheader ? Style.CellHeaderColor.HTMLValue : Style.CellTextColor.HTMLValue;
+                    s += StringProtection.StringDecryptor.DecryptStringUTF8("") + font + StringProtection.StringDecryptor.DecryptStringUTF8("niU=") + border + StringProtection.StringDecryptor.DecryptStringUTF8("Gdtyu+a9Pdfa") + color + StringProtection.StringDecryptor.DecryptStringUTF8("HCSO");
                     if (!string.IsNullOrEmpty(column.Link))
                     {s += StringProtection.StringDecryptor.DecryptStringUTF8("vJ1igeM=") + column.Link + StringProtection.StringDecryptor.DecryptStringUTF8("RDTEjVuORifatg==") + Style.CellLinkFont.HTMLValue + StringProtection.StringDecryptor.DecryptStringUTF8("1FVWWRk57ldfeB+prpdm") + Style.CellLinkColor.HTMLValue + StringProtection.StringDecryptor.DecryptStringUTF8("T0Tx");}
                     s+= column.Name;
@@ -257,11 +257,11 @@ s = s + StringProtection.StringDecryptor.DecryptStringUTF8("ZL3ivnS+bFw=") + tit
 				s += StringProtection.StringDecryptor.DecryptStringUTF8("XL0aCzg=");
                 for (int i = 0; i < columns.Length; i++)
                 {
-                    string p = columns[i];
-					string t = isheader ? Style.CellHeaderFont.HTMLValue : Style.CellTextFont.HTMLValue;
-                    string x = isheader ? Style.CellHeaderBorder.HTMLValue : Style.CellTextBorder.HTMLValue;
-                    string y =(isheader ? Style.CellHeaderColor.HTMLValue : Style.CellTextColor.HTMLValue);
-					s=string.Concat(s, StringProtection.StringDecryptor.DecryptStringUTF8("hb/rPkWDG4LCO+Yq"), t, StringProtection.StringDecryptor.DecryptStringUTF8("258="), x, StringProtection.StringDecryptor.DecryptStringUTF8("4at6s451VQ9S"), y, StringProtection.StringDecryptor.DecryptStringUTF8("xjT8"), p, StringProtection.StringDecryptor.DecryptStringUTF8("vjm1qQvg"));
+                    string column = columns[i];
+					string font = isheader ? Style.CellHeaderFont.HTMLValue : Style.CellTextFont.HTMLValue;
+                    string border = isheader ? Style.CellHeaderBorder.HTMLValue : Style.CellTextBorder.HTMLValue;
+                    string color =(isheader ? Style.CellHeaderColor.HTMLValue : Style.CellTextColor.HTMLValue);
+					s=string.Concat(s, StringProtection.StringDecryptor.DecryptStringUTF8("hb/rPkWDG4LCO+Yq"), font, StringProtection.StringDecryptor.DecryptStringUTF8("258="), border, StringProtection.StringDecryptor.DecryptStringUTF8("4at6s451VQ9S"), color, StringProtection.StringDecryptor.DecryptStringUTF8("xjT8"), column, StringProtection.StringDecryptor.DecryptStringUTF8("vjm1qQvg"));
                 }
 				s += StringProtection.StringDecryptor.DecryptStringUTF8("5rltkTW4");
             }
