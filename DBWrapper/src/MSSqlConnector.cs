@@ -553,7 +553,7 @@ namespace DBWrapper
         /// <returns>The list of schemas</returns>
         public override List<Schema> GetSchemas(string databaseName)
         {
-            return databaseQueryParser.SchemaGetLst( serverMainVersion, SchemaCache, DescriptionCache);
+            return databaseQueryParser.SchemaGetList( serverMainVersion, SchemaCache, DescriptionCache);
         }
         #endregion
         #endregion

@@ -231,7 +231,7 @@ namespace DBWrapper.Parsers.MSSQL
             }).ToList();
         }
 
-        internal virtual List<Schema> SchemaGetLst(int serverMainVersion, List<MSSQLSchemaCacheItems> schemas, List<MSSQLDescriptionCacheItem> descriptions)
+        internal virtual List<Schema> SchemaGetList(int serverMainVersion, List<MSSQLSchemaCacheItems> schemas, List<MSSQLDescriptionCacheItem> descriptions)
         {
             return schemas.OrderBy(x => x.Name).Select(x =>
             {
