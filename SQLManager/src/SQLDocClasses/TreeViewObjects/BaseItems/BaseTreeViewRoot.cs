@@ -79,7 +79,7 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
         /// <summary>
         /// The is expanded
         /// </summary>
-        private bool IsExpanded_;
+        private bool isExpanded;
         /// <summary>
         /// Gets or sets a value indicating whether this instance is expanded.
         /// </summary>
@@ -88,13 +88,13 @@ namespace SQLManager.SQLDocClasses.TreeViewObjects.BaseItems
         {
             get
             {
-                return IsExpanded_;
+                return isExpanded;
             }
             set
             {
-                if (IsExpanded_ != value)
+                if (isExpanded != value)
                 {
-                    IsExpanded_ = value;
+                    isExpanded = value;
                     OnPropertyChanged(() => IsExpanded);
                 }
             }
