@@ -56,7 +56,7 @@ namespace SQLDoc.Forms
             get { return new IStyleInputControl[] { coverTitleInput, coverSubTitleInput, treeElementInput, tableHeaderInput, cellLinkInput }.Where(x => x != null); }
         }
 
-        private void BrowseMe()
+        private void BrowseOutputFolder()
         {
             using (var dialog = new System.Windows.Forms.FolderBrowserDialog { SelectedPath = Parameters.OutputFolder })
                 if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -181,7 +181,7 @@ namespace SQLDoc.Forms
         {
             get
             {
-                return _BrowseCommand ?? (_BrowseCommand = new RelayCommand(() => BrowseMe()));
+                return _BrowseCommand ?? (_BrowseCommand = new RelayCommand(() => BrowseOutputFolder()));
             }
         }
 
