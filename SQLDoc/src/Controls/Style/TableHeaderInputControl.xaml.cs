@@ -15,7 +15,7 @@ namespace SQLDoc.Controls.Style
 	/// <summary>
 	/// 标题样式控件
 	/// </summary>
-	public partial class BlockHeaderInputControl : UserControl, INotifyPropertyChanged, IStyleInputControl
+	public partial class TableHeaderInputControl : UserControl, INotifyPropertyChanged, IStyleInputControl
 	{
 
 		#region INotifyPropertyChanged 成员
@@ -42,7 +42,7 @@ namespace SQLDoc.Controls.Style
 		#endregion
 
 
-		public BlockHeaderInputControl()
+		public TableHeaderInputControl()
 		{
 			this.InitializeComponent();
 		}
