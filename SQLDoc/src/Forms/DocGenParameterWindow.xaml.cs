@@ -10,7 +10,7 @@ using SQLManager.Styles;
 namespace SQLDoc.Forms
 {
     /// <summary>
-    /// Interaction logic for DocGenerationParameterWindow.xaml
+    /// Interaction logic for DocGenParameterWindow.xaml
     /// </summary>
     public partial class DocGenParameterWindow : Window, System.ComponentModel.INotifyPropertyChanged
     {
