@@ -95,7 +95,7 @@ namespace DBWrapper
                     MSSQLParserHelper.ToInt(r[3]), MSSQLParserHelper.ToInt(r[4]), MSSQLParserHelper.ToText(r[5]), MSSQLParserHelper.ToInt(r[6]), MSSQLParserHelper.ToInt(r[7]), MSSQLParserHelper.ToInt(r[8]), MSSQLParserHelper.ToInt(r[9]))));
                 SysTypesCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetSysTypesScript, r => new MSSQLSysTypeCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]))));
                 SysCommentsCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetSysCommentsScript, r => new MSSQLSysCommentCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToInt(r[2]))));
-                SchemaCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetSchemasScript, r => new MSSQLSchemaCacheItems(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToInt(r[2]), MSSQLParserHelper.ToText(r[3]))));
+                SchemaCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetSchemasScript, r => new MSSQLSchemaCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToInt(r[2]), MSSQLParserHelper.ToText(r[3]))));
                 FileGroupsCache.AddRange(databaseGetCache.LoadFileGroups(c));
                 FileGroupsToObjectsCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetFileGroupToObjectScript, r => new MSSQLFileGroupToObjectCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToInt(r[1]), MSSQLParserHelper.ToText(r[2]))));
                 return true;
@@ -109,7 +109,7 @@ namespace DBWrapper
             {
                 // sp_help_fulltext_tables: TABLE_OWNER, TABLE_NAME, FULLTEXT_KEY_INDEX_NAME, FULLTEXT_KEY_COLID, FULLTEXT_INDEX_ACTIVE, FULLTEXT_CATALOG_NAME
                 FullTextInfoCache.AddRange(MSSQLParserHelper.ReadList(c, "EXEC sp_help_fulltext_tables", r => new MSSQLFullTextCacheItem(MSSQLParserHelper.ToText(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]), MSSQLParserHelper.ToText(r[5]))));
-                RowsCountCache.AddRange(MSSQLParserHelper.ReadList(c, "SELECT id, OBJECT_NAME(id), rows FROM sysindexes WHERE indid < 2", r => new MSSQLRowsCountCacheCount(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), Convert.ToInt64(r[2]))));
+                RowsCountCache.AddRange(MSSQLParserHelper.ReadList(c, "SELECT id, OBJECT_NAME(id), rows FROM sysindexes WHERE indid < 2", r => new MSSQLRowsCountCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), Convert.ToInt64(r[2]))));
                 ForeignKeysCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetForeignKeysScript, r => new MSSQLForeignKeyConstraintCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToInt(r[1]), MSSQLParserHelper.ToInt(r[2]), MSSQLParserHelper.ToInt(r[3]), MSSQLParserHelper.ToInt(r[4]))));
                 EasyIndexCache.AddRange(MSSQLParserHelper.ReadList(c, databaseGetCache.GetEasyIndexesScript, r => new MSSQLEasyIndexCacheItem(MSSQLParserHelper.ToInt(r[0]), MSSQLParserHelper.ToText(r[1]), MSSQLParserHelper.ToText(r[2]),
                     Convert.ToInt64(r[3]), MSSQLParserHelper.ToInt(r[4]) == 1, MSSQLParserHelper.ToInt(r[5]) == 1, MSSQLParserHelper.ToInt(r[6]) == 1)));

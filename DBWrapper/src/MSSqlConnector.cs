@@ -37,8 +37,8 @@ namespace DBWrapper
         internal List<MSSQLSysTypeCacheItem> SysTypesCache = new List<MSSQLSysTypeCacheItem>();
         internal List<MSSQLSysCommentCacheItem> SysCommentsCache = new List<MSSQLSysCommentCacheItem>();
         internal List<MSSQLFullTextCacheItem> FullTextInfoCache = new List<MSSQLFullTextCacheItem>();
-        internal List<MSSQLRowsCountCacheCount> RowsCountCache = new List<MSSQLRowsCountCacheCount>();
-        internal List<MSSQLSchemaCacheItems> SchemaCache = new List<MSSQLSchemaCacheItems>();
+        internal List<MSSQLRowsCountCacheItem> RowsCountCache = new List<MSSQLRowsCountCacheItem>();
+        internal List<MSSQLSchemaCacheItem> SchemaCache = new List<MSSQLSchemaCacheItem>();
         internal List<MSSQLForeignKeyConstraintCacheItem> ForeignKeysCache = new List<MSSQLForeignKeyConstraintCacheItem>();
         internal List<MSSQLFileGroupToObjectCacheItem> FileGroupsToObjectsCache = new List<MSSQLFileGroupToObjectCacheItem>();
         internal List<MSSQLEasyIndexCacheItem> EasyIndexCache = new List<MSSQLEasyIndexCacheItem>();

@@ -121,7 +121,7 @@ namespace SQLDoc.Tests
             var fileGroups = new List<MSSQLFileGroupToObjectCacheItem> { new MSSQLFileGroupToObjectCacheItem(10, 1, "PRIMARY") };
 
             var table = new MSSQLParserQuery().TableGetInfo("dbo.Orders", false, descriptions, null, null, sysObjects, columns, null, types, comments,
-                new List<MSSQLFullTextCacheItem>(), new List<MSSQLRowsCountCacheCount>(), null, foreignKeys, fileGroups, indexes);
+                new List<MSSQLFullTextCacheItem>(), new List<MSSQLRowsCountCacheItem>(), null, foreignKeys, fileGroups, indexes);
 
             Assert.Equal("All orders", table.Description);
             Assert.Equal(new[] { "Date", "CustomerId" }, table.Columns.Select(x => x.Name));

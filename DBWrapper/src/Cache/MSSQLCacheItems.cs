@@ -533,7 +533,7 @@ namespace DBWrapper.Cache
         }
     }
     
-    public class MSSQLRowsCountCacheCount
+    public class MSSQLRowsCountCacheItem
     {
         private int _id;
         public int Id
@@ -574,11 +574,11 @@ namespace DBWrapper.Cache
             }
         }
         
-        public MSSQLRowsCountCacheCount() : this(0, string.Empty, 0)
+        public MSSQLRowsCountCacheItem() : this(0, string.Empty, 0)
         {
         }
         
-        public MSSQLRowsCountCacheCount(int _id, string _name, long _rowsCount)
+        public MSSQLRowsCountCacheItem(int _id, string _name, long _rowsCount)
         {
             this.Id = _id;
             this.Name = _name;
@@ -586,7 +586,7 @@ namespace DBWrapper.Cache
         }
     }
     
-    public class MSSQLSchemaCacheItems
+    public class MSSQLSchemaCacheItem
     {
         private int _id;
         public int Id
@@ -640,11 +640,11 @@ namespace DBWrapper.Cache
             }
         }
         
-        public MSSQLSchemaCacheItems() : this(0, string.Empty, 0, string.Empty)
+        public MSSQLSchemaCacheItem() : this(0, string.Empty, 0, string.Empty)
         {
         }
         
-        public MSSQLSchemaCacheItems(int _id, string _name, int _owner, string _ownerName)
+        public MSSQLSchemaCacheItem(int _id, string _name, int _owner, string _ownerName)
         {
             this.Id = _id;
             this.Name = _name;

@@ -10,7 +10,7 @@ namespace DBWrapper.Classes
 		public string Description { get; set; }
 		public string SQLScript { get; set; }
 
-		public Schema(MSSQLSchemaCacheItems so, string _description)
+		public Schema(MSSQLSchemaCacheItem so, string _description)
 		{
 			this.Id = so.Id;
 			this.Name = so.Name;

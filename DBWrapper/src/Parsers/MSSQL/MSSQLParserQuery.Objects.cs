@@ -105,7 +105,7 @@ namespace DBWrapper.Parsers.MSSQL
         /// </summary>
         internal virtual DatabaseTable TableGetInfo(string tableName, bool isView, List<MSSQLDescriptionCacheItem> descriptions, List<MSSQLColumnIndexCacheItem> indexes, List<MSSQLColumnIndexKeyCacheItem> indexKeys,
             List<MSSQLSysObjectCacheItem> sysObjects, List<MSSQLColumnCacheItem> columns, List<MSSQLFileGroupCacheItem> fileGroups, List<MSSQLSysTypeCacheItem> sysTypes, List<MSSQLSysCommentCacheItem> sysComments,
-            List<MSSQLFullTextCacheItem> fullTextInfo, List<MSSQLRowsCountCacheCount> rowsCount, List<MSSQLSchemaCacheItems> schemas, List<MSSQLForeignKeyConstraintCacheItem> foreignKeys,
+            List<MSSQLFullTextCacheItem> fullTextInfo, List<MSSQLRowsCountCacheItem> rowsCount, List<MSSQLSchemaCacheItem> schemas, List<MSSQLForeignKeyConstraintCacheItem> foreignKeys,
             List<MSSQLFileGroupToObjectCacheItem> fileGroupsToObjects, List<MSSQLEasyIndexCacheItem> easyIndexes)
         {
             var so = sysObjects.FirstOrDefault(x => isType(x, isView ? MSSQLObjectTypes.View : MSSQLObjectTypes.UserTable) && (x.Name == tableName || x.Schema + "." + x.Name == tableName));
@@ -231,7 +231,7 @@ namespace DBWrapper.Parsers.MSSQL
             }).ToList();
         }
 
-        internal virtual List<Schema> SchemaGetList(int serverMainVersion, List<MSSQLSchemaCacheItems> schemas, List<MSSQLDescriptionCacheItem> descriptions)
+        internal virtual List<Schema> SchemaGetList(int serverMainVersion, List<MSSQLSchemaCacheItem> schemas, List<MSSQLDescriptionCacheItem> descriptions)
         {
             return schemas.OrderBy(x => x.Name).Select(x =>
             {

@@ -99,7 +99,7 @@ namespace DBWrapper.Parsers.MSSQL
             return getServerProperty(connection, StringDecryptor.DecryptStringUTF8(@""));
         }
 
-        internal virtual List<NameValueItem> TableGetProperties(int tableId, string tableName, List<MSSQLColumnCacheItem> columns, List<MSSQLFullTextCacheItem> fullTextInfo, List<MSSQLRowsCountCacheCount> rowsCount, List<MSSQLSysObjectCacheItem> sysObjects)
+        internal virtual List<NameValueItem> TableGetProperties(int tableId, string tableName, List<MSSQLColumnCacheItem> columns, List<MSSQLFullTextCacheItem> fullTextInfo, List<MSSQLRowsCountCacheItem> rowsCount, List<MSSQLSysObjectCacheItem> sysObjects)
         {
             List<NameValueItem> res = new List<NameValueItem>();
 
@@ -113,7 +113,7 @@ namespace DBWrapper.Parsers.MSSQL
                 res.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@""), fullText.FullTextIndexName));
             }
 
-            MSSQLRowsCountCacheCount rowCount = rowsCount.FirstOrDefault(x => x.Id == tableId);
+            MSSQLRowsCountCacheItem rowCount = rowsCount.FirstOrDefault(x => x.Id == tableId);
             if (rowCount != null) res.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"CKdDpoo="), rowCount.RowsCount));
 
             MSSQLSysObjectCacheItem table = sysObjects.FirstOrDefault(x => x.Id == tableId);
