@@ -129,14 +129,14 @@ namespace DBWrapper.Parsers.MSSQL
 
         internal virtual StoredProcedure StoredProcedureGetInfo(StoredProcedure procedure, List<MSSQLDescriptionCacheItem> descriptions, List<MSSQLSysCommentCacheItem> sysComments, List<MSSQLColumnCacheItem> columns, List<MSSQLSysTypeCacheItem> sysTypes, List<MSSQLSysObjectCacheItem> sysObjects)
         {
-            MSSQLSysObjectCacheItem constraintObject = sysObjects.FirstOrDefault(x => x.Id == procedure.Id);
+            MSSQLSysObjectCacheItem sysObject = sysObjects.FirstOrDefault(x => x.Id == procedure.Id);
 
-            if (constraintObject != null) 
+            if (sysObject != null) 
             {
-                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@""), constraintObject.QuotedIdentOn));
-                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@""), constraintObject.AnsiNullsOn));
-                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"aFgur1SHis4="), constraintObject.CreateDate));
-                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"w4qcwyhiBW51"), constraintObject.ModifyDate));
+                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@""), sysObject.QuotedIdentOn));
+                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@""), sysObject.AnsiNullsOn));
+                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"aFgur1SHis4="), sysObject.CreateDate));
+                procedure.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"w4qcwyhiBW51"), sysObject.ModifyDate));
             }
 
             procedure.SQLScript = MSSQLParserHelper.GetProgrammabilitySQLScript(procedure.Id, sysComments);
@@ -150,14 +150,14 @@ namespace DBWrapper.Parsers.MSSQL
 
         internal virtual SQLFunction FunctionGetInfo(SQLFunction function, List<MSSQLDescriptionCacheItem> descriptions, List<MSSQLSysCommentCacheItem> sysComments, List<MSSQLColumnCacheItem> columns, List<MSSQLSysTypeCacheItem> sysTypes, List<MSSQLSysObjectCacheItem> sysObjects)
         {
-            MSSQLSysObjectCacheItem constraintObject = sysObjects.FirstOrDefault(x => x.Id == function.Id);
+            MSSQLSysObjectCacheItem sysObject = sysObjects.FirstOrDefault(x => x.Id == function.Id);
 
-            if (constraintObject != null) 
+            if (sysObject != null) 
             {
-                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"eo5TueTZoU3LHRZcyOysy3gR"), constraintObject.QuotedIdentOn));
-                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"U66tMOFKWGCQMvY="), constraintObject.AnsiNullsOn));
-                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"LGASy1CDrko="), constraintObject.CreateDate));
-                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"aU7+4dIcbzQ3"), constraintObject.ModifyDate));
+                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"eo5TueTZoU3LHRZcyOysy3gR"), sysObject.QuotedIdentOn));
+                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"U66tMOFKWGCQMvY="), sysObject.AnsiNullsOn));
+                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"LGASy1CDrko="), sysObject.CreateDate));
+                function.Properties.Add(new NameValueItem(StringDecryptor.DecryptStringUTF8(@"aU7+4dIcbzQ3"), sysObject.ModifyDate));
             }
 
             function.SQLScript = MSSQLParserHelper.GetProgrammabilitySQLScript(function.Id, sysComments);
